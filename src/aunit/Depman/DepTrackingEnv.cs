@@ -1,0 +1,26 @@
+using System;
+using System.Collections;
+
+namespace depman {
+
+
+unsafe internal class DepTrackingEnv : Environment
+{
+// cascade-through env
+Environment m_base;
+ActionChain* m_chain;
+
+public DepTrackingEnv(Environment e, ActionChain* c)
+{
+    m_base = e;
+    m_chain = c;
+}
+
+public IDictionary Lookup(string name)
+{
+    _Module.AddDependency(m_chain, name);
+    return m_base.Lookup(name);
+}
+
+}
+}
