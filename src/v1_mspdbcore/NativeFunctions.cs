@@ -18,12 +18,15 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     public unsafe static extern void ExceptionDtor(exception* p0);
+    [DllImport("cxxruntime")]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     public unsafe static extern void StringDtor(std.j* p0);
+    [DllImport("cxxruntime")]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     public unsafe static extern sbyte* StringCStr(std.j* p0);
+    [DllImport("cxxruntime")]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     public unsafe static extern void delete(void* p0);
@@ -41,10 +44,12 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     public unsafe static extern std.j* StringAppend(std.j* p0, std.j* p1);
+    [DllImport("cxxruntime")]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SpecialName]
     public unsafe static extern std.j* StringCtor(std.j* p0, sbyte* p1);
+    [DllImport("cxxruntime")]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     public unsafe static extern void* @new(uint p0);
@@ -154,6 +159,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SpecialName]
     public unsafe static extern std.j* StringCtor(std.j* p0, uint p1, sbyte p2);
+    [DllImport("cxxruntime")]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     public unsafe static extern std.j* StringAppend(std.j* p0, sbyte* p1);
@@ -236,6 +242,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     public unsafe static extern int CharBufferSnextc(std.fq* p0);
+    [DllImport("cxxruntime")]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     public unsafe static extern uint StringSize(std.j* p0);
@@ -2393,7 +2400,7 @@ internal partial class Module1
         *_Right = saved;
     }
 
-    public unsafe static void* DeletingDtor(std.dx* self, uint flags)
+    public unsafe static void* DeletingDtor(std.NodeToPositionMap* self, uint flags)
     {
         ahf(self);
         if ((flags & 1u) != 0u)
@@ -2404,7 +2411,7 @@ internal partial class Module1
         return (void*)self;
     }
 
-    public unsafe static void* DeletingDtor(std.dy* self, uint flags)
+    public unsafe static void* DeletingDtor(std.PositionToNodeMap* self, uint flags)
     {
         ahg(self);
         if ((flags & 1u) != 0u)
@@ -3143,6 +3150,8 @@ internal partial class Module1
                 oi(old);
                 delete((void*)old);
             }
+
+            *(int*)((nint)self + 20) = 0;
         }
 
         if (action != null)

@@ -18,7 +18,7 @@ public DepTrackingEnv(Environment e, ActionChain* c)
 
 public IDictionary Lookup(string name)
 {
-    _Module.AddDependency(m_chain, name);
+    Module1.AddDependency(m_chain, name);
     return m_base.Lookup(name);
 }
 

@@ -36,21 +36,21 @@ public void RegisterNotify(Notify n)
 public void AddAfter(int h, Action a, int newhandle, int lazy)
 {
     unsafe {
-    Position * p = (Position*)_Module.@new(56);
+    Position * p = (Position*)Module1.@new(56);
     Position * pp;
     bool constructed = false;
     try {
 	if(p != null)
-	    pp = _Module.ConstructPosition(p, m_dm, m_notify, newhandle);
+	    pp = Module1.ConstructPosition(p, m_dm, m_notify, newhandle);
 	else
 	    pp = null;
 	constructed = true;
     }
     finally {
 	if(!constructed)
-	    _Module.delete(p);
+	    Module1.delete(p);
     }
-    _Module.InsertAfter((PositionNode*)pp, m_nodes, (PositionNode*)GetPosition(h));
+    Module1.InsertAfter((PositionNode*)pp, m_nodes, (PositionNode*)GetPosition(h));
     SetHandle(pp, newhandle);
     Update(newhandle, a, lazy);
     }
@@ -68,21 +68,21 @@ public void AddBefore(int h, Action a, int newhandle, int lazy)
 {
     unsafe
     {
-    Position* p = (Position*)_Module.@new(56);
+    Position* p = (Position*)Module1.@new(56);
     Position * pp;
     bool constructed = false;
     try {
 	if(p != null)
-	    pp = _Module.ConstructPosition(p, m_dm, m_notify, newhandle);
+	    pp = Module1.ConstructPosition(p, m_dm, m_notify, newhandle);
 	else
 	    pp = null;
 	constructed = true;
     }
     finally {
 	if(!constructed)
-	    _Module.delete(p);
+	    Module1.delete(p);
     }
-    _Module.InsertBefore((PositionNode*)pp, m_nodes, (PositionNode*)GetPosition(h));
+    Module1.InsertBefore((PositionNode*)pp, m_nodes, (PositionNode*)GetPosition(h));
     SetHandle(pp, newhandle);
     Update(newhandle, a, lazy);
     }
@@ -100,9 +100,9 @@ public void Update(int h, Action a, int lazy)
 {
     unsafe {
 	var p = GetPosition(h);
-    _Module.SetLazy((PositionBase*)p, lazy != (int)0 ? true : false);
-    _Module.SetAction((PositionBase*)p, a, m_deps_enabled); 
-    _Module.Invalidate(m_dm, p);
+    Module1.SetLazy((PositionBase*)p, lazy != (int)0 ? true : false);
+    Module1.PositionSetAction((PositionBase*)p, a, m_deps_enabled); 
+    Module1.Invalidate(m_dm, p);
     }
 }
 
@@ -116,21 +116,21 @@ public IDictionary GetAllValues(int h)
 {
     unsafe {
     var p = GetPosition(h);
-    _Module.Compute(m_dm, p);
-    return _Module.GetValues((PositionBase*)p, true);
+    Module1.Compute(m_dm, p);
+    return Module1.PositionGetValues((PositionBase*)p, true);
     }
 }
 public IDictionary Ready(int h)
 {
-    unsafe { return _Module.GetReadyValues((PositionBase*)GetPosition(h)); }
+    unsafe { return Module1.PositionGetCached((PositionBase*)GetPosition(h)); }
 }
 
 public void ClearChain(int h, int depth)
 {
     unsafe {
 	var p = GetPosition(h);
-    _Module.ClearChain((PositionBase*)p, depth);
-    _Module.Invalidate(m_dm, p);
+    Module1.PositionResetFromDepth((PositionBase*)p, depth);
+    Module1.Invalidate(m_dm, p);
     }
 }
 

@@ -1,0 +1,529 @@
+using System;
+using System.Runtime.CompilerServices;
+
+internal partial class Module1
+{
+    static unsafe bool IsNil(int node, int nil)
+    {
+        return *(sbyte*)((nint)node + nil) != 0;
+    }
+
+    static unsafe int TreeBound(void* self, int nil, Func<int, bool> bound)
+    {
+        int where = *(int*)((nint)self + 4);
+        int node = *(int*)((nint)where + 4);
+        while (!IsNil(node, nil))
+        {
+            if (bound(node))
+            {
+                where = node;
+                node = *(int*)(nint)node;
+            }
+            else
+            {
+                node = *(int*)((nint)node + 8);
+            }
+        }
+
+        return where;
+    }
+
+    static unsafe int NextNode(int node, int nil)
+    {
+        if (IsNil(node, nil))
+        {
+            return node;
+        }
+
+        if (!IsNil(*(int*)((nint)node + 8), nil))
+        {
+            node = *(int*)((nint)node + 8);
+            while (!IsNil(*(int*)(nint)node, nil))
+            {
+                node = *(int*)(nint)node;
+            }
+
+            return node;
+        }
+
+        int parent = *(int*)((nint)node + 4);
+        while (!IsNil(parent, nil) && node == *(int*)((nint)parent + 8))
+        {
+            node = parent;
+            parent = *(int*)((nint)node + 4);
+        }
+
+        return parent;
+    }
+
+    static unsafe int PreviousNode(int node, int nil)
+    {
+        if (IsNil(node, nil))
+        {
+            return *(int*)((nint)node + 8);
+        }
+
+        if (!IsNil(*(int*)(nint)node, nil))
+        {
+            node = *(int*)(nint)node;
+            while (!IsNil(*(int*)((nint)node + 8), nil))
+            {
+                node = *(int*)((nint)node + 8);
+            }
+
+            return node;
+        }
+
+        int parent = *(int*)((nint)node + 4);
+        while (!IsNil(parent, nil) && node == *(int*)(nint)parent)
+        {
+            node = parent;
+            parent = *(int*)((nint)node + 4);
+        }
+
+        return IsNil(parent, nil) ? node : parent;
+    }
+
+    static unsafe void LinkNode(void* self, int where, int node, int nil)
+    {
+        int head = *(int*)((nint)self + 4);
+        int parent = where;
+        int side = 0;
+        if (where == head)
+        {
+            parent = *(int*)((nint)head + 8);
+            side = 8;
+        }
+        else if (!IsNil(*(int*)(nint)where, nil))
+        {
+            parent = PreviousNode(where, nil);
+            side = 8;
+        }
+
+        *(int*)(nint)node = head;
+        *(int*)((nint)node + 4) = parent;
+        *(int*)((nint)node + 8) = head;
+        *(sbyte*)((nint)node + nil - 1) = 0;
+        *(sbyte*)((nint)node + nil) = 0;
+        if (parent == head)
+        {
+            *(int*)(nint)head = node;
+            *(int*)((nint)head + 4) = node;
+            *(int*)((nint)head + 8) = node;
+        }
+        else
+        {
+            *(int*)((nint)parent + side) = node;
+            if (side == 0 && parent == *(int*)(nint)head)
+            {
+                *(int*)(nint)head = node;
+            }
+
+            if (side == 8 && parent == *(int*)((nint)head + 8))
+            {
+                *(int*)((nint)head + 8) = node;
+            }
+        }
+
+        *(int*)((nint)self + 8) = *(int*)((nint)self + 8) + 1;
+    }
+
+    static unsafe void Transplant(void* self, int node, int replacement)
+    {
+        int head = *(int*)((nint)self + 4);
+        int parent = *(int*)((nint)node + 4);
+        if (parent == head)
+        {
+            *(int*)((nint)head + 4) = replacement;
+        }
+        else if (*(int*)(nint)parent == node)
+        {
+            *(int*)(nint)parent = replacement;
+        }
+        else
+        {
+            *(int*)((nint)parent + 8) = replacement;
+        }
+
+        if (!IsNil(replacement, 21))
+        {
+            *(int*)((nint)replacement + 4) = parent;
+        }
+    }
+
+    [SpecialName]
+    public unsafe static void* TreeInit(void* self)
+    {
+        int head = (int)@new(24u);
+        *(int*)(nint)head = head;
+        *(int*)((nint)head + 4) = head;
+        *(int*)((nint)head + 8) = head;
+        *(sbyte*)((nint)head + 20) = 1;
+        *(sbyte*)((nint)head + 21) = 1;
+        *(int*)((nint)self + 4) = head;
+        *(int*)((nint)self + 8) = 0;
+        return self;
+    }
+
+    public unsafe static void InsertNode(void* self, int where, int key, int value)
+    {
+        int node = (int)@new(24u);
+        *(int*)((nint)node + 12) = key;
+        *(int*)((nint)node + 16) = value;
+        LinkNode(self, where, node, 21);
+    }
+
+    public unsafe static void EraseNode(void* self, int node)
+    {
+        int head = *(int*)((nint)self + 4);
+        int left = *(int*)(nint)node;
+        int right = *(int*)((nint)node + 8);
+        int parent = *(int*)((nint)node + 4);
+        if (*(int*)(nint)head == node)
+        {
+            *(int*)(nint)head = IsNil(right, 21) ? parent : NextNode(node, 21);
+        }
+
+        if (*(int*)((nint)head + 8) == node)
+        {
+            *(int*)((nint)head + 8) = IsNil(left, 21) ? parent : PreviousNode(node, 21);
+        }
+
+        if (IsNil(left, 21) || IsNil(right, 21))
+        {
+            Transplant(self, node, IsNil(left, 21) ? right : left);
+        }
+        else
+        {
+            int successor = NextNode(node, 21);
+            if (successor != right)
+            {
+                Transplant(self, successor, *(int*)((nint)successor + 8));
+                *(int*)((nint)successor + 8) = right;
+                *(int*)((nint)right + 4) = successor;
+            }
+
+            Transplant(self, node, successor);
+            *(int*)(nint)successor = left;
+            *(int*)((nint)left + 4) = successor;
+        }
+
+        *(int*)((nint)self + 8) = *(int*)((nint)self + 8) - 1;
+        delete((void*)node);
+    }
+
+    public unsafe static std.cd._Node* th(std.bl* self, depman.Position** _Keyval)
+    {
+        depman.Position* key = (depman.Position*)(*(int*)_Keyval);
+        return (std.cd._Node*)TreeBound(self, 17, node => !Less((cc*)self, (depman.Position*)(*(int*)NodeKey((std.cd._Node*)node)), key));
+    }
+
+    public unsafe static std.cd._Node* wy(std.bl* self, depman.Position** _Keyval)
+    {
+        depman.Position* key = (depman.Position*)(*(int*)_Keyval);
+        return (std.cd._Node*)TreeBound(self, 17, node => Less((cc*)self, key, (depman.Position*)(*(int*)NodeKey((std.cd._Node*)node))));
+    }
+
+    public unsafe static std.cj._Node* ui(std.bp* self, depman.Position** _Keyval)
+    {
+        depman.Position* key = (depman.Position*)(*(int*)_Keyval);
+        return (std.cj._Node*)TreeBound(self, 21, node => !Less((cc*)self, (depman.Position*)(*(int*)NodeKey((std.cj._Node*)node)), key));
+    }
+
+    public unsafe static std.cj._Node* xt(std.bp* self, depman.Position** _Keyval)
+    {
+        depman.Position* key = (depman.Position*)(*(int*)_Keyval);
+        return (std.cj._Node*)TreeBound(self, 21, node => Less((cc*)self, key, (depman.Position*)(*(int*)NodeKey((std.cj._Node*)node))));
+    }
+
+    public unsafe static std.af._Node* zl(std.ad* self, std.l* _Keyval)
+    {
+        return (std.af._Node*)TreeBound(self, 45, node => !WStringLess(NodeKey((std.af._Node*)node), _Keyval));
+    }
+
+    public unsafe static std.af._Node* zt(std.ad* self, std.l* _Keyval)
+    {
+        return (std.af._Node*)TreeBound(self, 45, node => WStringLess(_Keyval, NodeKey((std.af._Node*)node)));
+    }
+
+    public unsafe static std.ai._Node* wn(std.ae* self, std.l* _Keyval)
+    {
+        return (std.ai._Node*)TreeBound(self, 45, node => !WStringLess(NodeKey((std.ai._Node*)node), _Keyval));
+    }
+
+    public unsafe static std.ai._Node* aah(std.ae* self, std.l* _Keyval)
+    {
+        return (std.ai._Node*)TreeBound(self, 45, node => WStringLess(_Keyval, NodeKey((std.ai._Node*)node)));
+    }
+
+    public unsafe static std.em._Node* ajo(std.ea* self, int* _Keyval)
+    {
+        int key = *_Keyval;
+        return (std.em._Node*)TreeBound(self, 21, node => !(*NodeKey((std.em._Node*)node) < key));
+    }
+
+    public unsafe static std.em._Node* ale(std.ea* self, int* _Keyval)
+    {
+        int key = *_Keyval;
+        return (std.em._Node*)TreeBound(self, 21, node => key < *NodeKey((std.em._Node*)node));
+    }
+
+    public unsafe static std.eo._Node* akf(std.dz* self, depman.Position** _Keyval)
+    {
+        int key = *(int*)_Keyval;
+        return (std.eo._Node*)TreeBound(self, 21, node => !(*(int*)NodeKey((std.eo._Node*)node) < key));
+    }
+
+    public unsafe static std.eo._Node* alr(std.dz* self, depman.Position** _Keyval)
+    {
+        int key = *(int*)_Keyval;
+        return (std.eo._Node*)TreeBound(self, 21, node => key < *(int*)NodeKey((std.eo._Node*)node));
+    }
+
+    public unsafe static std.bl.const_iterator* aas(std.bl.const_iterator* self)
+    {
+        *(int*)self = NextNode(*(int*)self, 17);
+        return self;
+    }
+
+    public unsafe static std.bl.const_iterator* aat(std.bl.const_iterator* self)
+    {
+        *(int*)self = PreviousNode(*(int*)self, 17);
+        return self;
+    }
+
+    public unsafe static std.bp.const_iterator* ack(std.bp.const_iterator* self)
+    {
+        *(int*)self = NextNode(*(int*)self, 21);
+        return self;
+    }
+
+    public unsafe static std.bp.const_iterator* abd(std.bp.const_iterator* self)
+    {
+        *(int*)self = PreviousNode(*(int*)self, 21);
+        return self;
+    }
+
+    public unsafe static std.bs.const_iterator* abn(std.bs.const_iterator* self)
+    {
+        *(int*)self = NextNode(*(int*)self, 17);
+        return self;
+    }
+
+    public unsafe static std.bs.const_iterator* abo(std.bs.const_iterator* self)
+    {
+        *(int*)self = PreviousNode(*(int*)self, 17);
+        return self;
+    }
+
+    public unsafe static std.ad.const_iterator* agk(std.ad.const_iterator* self)
+    {
+        *(int*)self = NextNode(*(int*)self, 45);
+        return self;
+    }
+
+    public unsafe static std.ad.const_iterator* adb(std.ad.const_iterator* self)
+    {
+        *(int*)self = PreviousNode(*(int*)self, 45);
+        return self;
+    }
+
+    public unsafe static std.ae.const_iterator* agl(std.ae.const_iterator* self)
+    {
+        *(int*)self = NextNode(*(int*)self, 45);
+        return self;
+    }
+
+    public unsafe static std.ae.const_iterator* ade(std.ae.const_iterator* self)
+    {
+        *(int*)self = PreviousNode(*(int*)self, 45);
+        return self;
+    }
+
+    public unsafe static std.ea.const_iterator* aml(std.ea.const_iterator* self)
+    {
+        *(int*)self = NextNode(*(int*)self, 21);
+        return self;
+    }
+
+    public unsafe static std.ea.const_iterator* amm(std.ea.const_iterator* self)
+    {
+        *(int*)self = PreviousNode(*(int*)self, 21);
+        return self;
+    }
+
+    public unsafe static std.dz.const_iterator* amj(std.dz.const_iterator* self)
+    {
+        *(int*)self = NextNode(*(int*)self, 21);
+        return self;
+    }
+
+    public unsafe static std.dz.const_iterator* amk(std.dz.const_iterator* self)
+    {
+        *(int*)self = PreviousNode(*(int*)self, 21);
+        return self;
+    }
+
+    public unsafe static void agp(std.ad.iterator _First, std.ad.iterator _Last, uint* _Off, std.bidirectional_iterator_tag tag)
+    {
+        for (; *(int*)&_First != *(int*)&_Last; Increment(&_First))
+        {
+            *_Off = *_Off + 1u;
+        }
+    }
+
+    public unsafe static void agr(std.ae.iterator _First, std.ae.iterator _Last, uint* _Off, std.bidirectional_iterator_tag tag)
+    {
+        for (; *(int*)&_First != *(int*)&_Last; Increment(&_First))
+        {
+            *_Off = *_Off + 1u;
+        }
+    }
+
+    public unsafe static void agt(std.bl.iterator _First, std.bl.iterator _Last, uint* _Off, std.bidirectional_iterator_tag tag)
+    {
+        for (; *(int*)&_First != *(int*)&_Last; Increment(&_First))
+        {
+            *_Off = *_Off + 1u;
+        }
+    }
+
+    public unsafe static void anm(std.ea.iterator _First, std.ea.iterator _Last, uint* _Off, std.bidirectional_iterator_tag tag)
+    {
+        for (; *(int*)&_First != *(int*)&_Last; Increment(&_First))
+        {
+            *_Off = *_Off + 1u;
+        }
+    }
+
+    public unsafe static void ano(std.dz.iterator _First, std.dz.iterator _Last, uint* _Off, std.bidirectional_iterator_tag tag)
+    {
+        for (; *(int*)&_First != *(int*)&_Last; Increment(&_First))
+        {
+            *_Off = *_Off + 1u;
+        }
+    }
+
+    public unsafe static void qd(std.bm* self)
+    {
+        EraseSubtree((std.bl*)self, (std.cd._Node*)(*(int*)RootNode((std.bl*)self)));
+        delete((void*)(*(int*)((nint)self + 4)));
+    }
+
+    public unsafe static void qi(std.bo* self)
+    {
+        EraseSubtree((std.bp*)self, (std.cj._Node*)(*(int*)RootNode((std.bp*)self)));
+        delete((void*)(*(int*)((nint)self + 4)));
+    }
+
+    public unsafe static void ahf(std.NodeToPositionMap* self)
+    {
+        EraseSubtree((std.ea*)self, (std.em._Node*)(*(int*)RootNode((std.ea*)self)));
+        delete((void*)(*(int*)((nint)self + 4)));
+    }
+
+    public unsafe static void ahg(std.PositionToNodeMap* self)
+    {
+        EraseSubtree((std.dz*)self, (std.eo._Node*)(*(int*)RootNode((std.dz*)self)));
+        delete((void*)(*(int*)((nint)self + 4)));
+    }
+
+    public unsafe static std.bm** afn(std.g* self, std.l* _Keyval)
+    {
+        int where = (int)zl((std.ad*)self, _Keyval);
+        if (where == *(int*)((nint)self + 4) || WStringLess(_Keyval, NodeKey((std.af._Node*)where)))
+        {
+            int node = (int)@new(48u);
+            WStringCtor((std.l*)((nint)node + 12), _Keyval);
+            *(int*)((nint)node + 40) = 0;
+            LinkNode(self, where, node, 45);
+            where = node;
+        }
+
+        return (std.bm**)((nint)where + 40);
+    }
+
+    public unsafe static std.bo** afp(std.i* self, std.l* _Keyval)
+    {
+        int where = (int)wn((std.ae*)self, _Keyval);
+        if (where == *(int*)((nint)self + 4) || WStringLess(_Keyval, NodeKey((std.ai._Node*)where)))
+        {
+            int node = (int)@new(48u);
+            WStringCtor((std.l*)((nint)node + 12), _Keyval);
+            *(int*)((nint)node + 40) = 0;
+            LinkNode(self, where, node, 45);
+            where = node;
+        }
+
+        return (std.bo**)((nint)where + 40);
+    }
+
+    [SpecialName]
+    public unsafe static std.bq* aec(std.bq* self, std.bq* _Right)
+    {
+        WStringCtor((std.l*)self, (std.l*)_Right);
+        *(int*)((nint)self + 28) = *(int*)((nint)_Right + 28);
+        return self;
+    }
+
+    public unsafe static void uy(std.ck* self, std.bq* _Val)
+    {
+        uint mapSize = (uint)(*(int*)((nint)self + 8));
+        uint count = (uint)(*(int*)((nint)self + 16));
+        if (mapSize <= count)
+        {
+            uint newSize = mapSize == 0u ? 8u : mapSize * 2u;
+            int map = (int)@new(newSize << 2);
+            int oldMap = *(int*)((nint)self + 4);
+            uint offset = (uint)(*(int*)((nint)self + 12));
+            for (uint block = 0u; block < mapSize; block++)
+            {
+                *(int*)((nint)map + (nint)(block << 2)) = *(int*)((nint)oldMap + (nint)(((offset + block) % mapSize) << 2));
+            }
+
+            int empty = 0;
+            FillRange((std.bq**)((nint)map + (nint)(mapSize << 2)), newSize - mapSize, (std.bq**)&empty);
+            delete((void*)oldMap);
+            *(int*)((nint)self + 4) = map;
+            *(int*)((nint)self + 8) = (int)newSize;
+            *(int*)((nint)self + 12) = 0;
+            mapSize = newSize;
+        }
+
+        int slot = *(int*)((nint)self + 4) + (int)(((uint)(*(int*)((nint)self + 12)) + count) % mapSize << 2);
+        if (*(int*)(nint)slot == 0)
+        {
+            *(int*)(nint)slot = (int)AllocateBlock(1u, (std.bq*)null);
+        }
+
+        aec((std.bq*)(*(int*)(nint)slot), _Val);
+        *(int*)((nint)self + 16) = (int)count + 1;
+    }
+
+    public unsafe static void uz(std.ck* self)
+    {
+        uint offset = (uint)(*(int*)((nint)self + 12));
+        int slot = *(int*)((nint)self + 4) + (int)(offset % (uint)(*(int*)((nint)self + 8)) << 2);
+        ValueDtor((std.bq*)(*(int*)(nint)slot));
+        *(int*)((nint)self + 16) = *(int*)((nint)self + 16) - 1;
+        *(int*)((nint)self + 12) = *(int*)((nint)self + 16) == 0 ? 0 : (int)offset + 1;
+    }
+
+    public unsafe static void va(std.ck* self)
+    {
+        while (!IsEmpty(self))
+        {
+            uz(self);
+        }
+
+        int map = *(int*)((nint)self + 4);
+        for (int block = 0; block < *(int*)((nint)self + 8); block++)
+        {
+            delete((void*)(*(int*)((nint)map + block * 4)));
+        }
+
+        delete((void*)map);
+        *(int*)((nint)self + 4) = 0;
+        *(int*)((nint)self + 8) = 0;
+    }
+}
