@@ -42,14 +42,18 @@ static class Program
         Console.WriteLine("%result = " + dm.GetValue(answer, "%result"));
 
         dm.RegisterNotify((h, s) => Console.WriteLine("notify " + h + " " + s));
+        Console.WriteLine("-- update node " + name);
         dm.Update(name, new Define("name", "Depman"), 1);
         Console.WriteLine("greeting = " + dm.GetValue(greet, "greeting"));
 
+        Console.WriteLine("-- remove node " + answer);
         dm.Remove(answer);
         string file = Path.GetTempFileName();
         dm.DumpNodes(file);
+        Console.WriteLine("-- DumpNodes wrote:");
         Console.Write(File.ReadAllText(file));
         File.Delete(file);
+        Console.WriteLine("-- unload");
         dm.Unload();
     }
 }

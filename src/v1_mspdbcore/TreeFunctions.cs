@@ -428,10 +428,9 @@ internal partial class Module1
         delete((void*)(*(int*)((nint)self + 4)));
     }
 
-    public unsafe static std.bm** afn(std.g* self, std.l* _Keyval)
+    static unsafe int MapSlot(void* self, int where, std.l* _Keyval)
     {
-        int where = (int)zl((std.ad*)self, _Keyval);
-        if (where == *(int*)((nint)self + 4) || WStringLess(_Keyval, NodeKey((std.af._Node*)where)))
+        if (where == *(int*)((nint)self + 4) || WStringLess(_Keyval, (std.l*)((nint)where + 12)))
         {
             int node = (int)@new(48u);
             WStringCtor((std.l*)((nint)node + 12), _Keyval);
@@ -440,22 +439,17 @@ internal partial class Module1
             where = node;
         }
 
-        return (std.bm**)((nint)where + 40);
+        return where + 40;
+    }
+
+    public unsafe static std.bm** afn(std.g* self, std.l* _Keyval)
+    {
+        return (std.bm**)MapSlot(self, (int)zl((std.ad*)self, _Keyval), _Keyval);
     }
 
     public unsafe static std.bo** afp(std.i* self, std.l* _Keyval)
     {
-        int where = (int)wn((std.ae*)self, _Keyval);
-        if (where == *(int*)((nint)self + 4) || WStringLess(_Keyval, NodeKey((std.ai._Node*)where)))
-        {
-            int node = (int)@new(48u);
-            WStringCtor((std.l*)((nint)node + 12), _Keyval);
-            *(int*)((nint)node + 40) = 0;
-            LinkNode(self, where, node, 45);
-            where = node;
-        }
-
-        return (std.bo**)((nint)where + 40);
+        return (std.bo**)MapSlot(self, (int)wn((std.ae*)self, _Keyval), _Keyval);
     }
 
     [SpecialName]

@@ -63,7 +63,14 @@ public class DepmanTests
 	int front = dm.AddAfter(0, Define("e", "5"), 1);
 	dm.AddAfter(a, Define("f", "6"), 50, 1);
 	dm.AddBefore(a, Define("g", "7"), 60, 1);
-	Assert.Equal(new object[] { front, 60, a, 50, c, b, end }, new ArrayList(dm.GetHandles()).ToArray());
+	int[] order = { front, 60, a, 50, c, b, end };
+	string[] names = { "e", "g", "a", "f", "c", "b", "d" };
+	Assert.Equal(Array.ConvertAll(order, n => (object)n), new ArrayList(dm.GetHandles()).ToArray());
+	for (int i = 1; i < order.Length; i++)
+	{
+	    Assert.NotNull(dm.GetValueAt(order[i], names[i - 1]));
+	    Assert.Null(dm.GetValueAt(order[i - 1], names[i]));
+	}
     }
 
     [Fact]
@@ -116,10 +123,12 @@ public class DepmanTests
 	foreach (int h in handles)
 	    dm.AddBefore(0, Define("v", h), h, 1);
 	List<int> left = new List<int>(handles);
-	foreach (int h in new[] { 50, 20, 90, 10, 70 })
+	foreach (int h in new[] { 50, 80, 20, 10, 70 })
 	{
 	    dm.Remove(h);
 	    left.Remove(h);
+	    dm.AddBefore(0, Define("v", h + 1), h + 1, 1);
+	    left.Add(h + 1);
 	    Assert.Equal(left.ConvertAll(n => (object)n).ToArray(), new ArrayList(dm.GetHandles()).ToArray());
 	    foreach (int n in left)
 		Assert.Equal(n, dm.GetValue(n, "v"));
@@ -215,7 +224,7 @@ public class DepmanTests
     {
 	Depman dm = new Depman();
 	Act second = new Act(new string[0], env => Values("%result", "end", "depth", 1));
-	Act first = new Act(new[] { "out" }, env => Values("%result", second));
+	Act first = new Act(new string[0], env => Values("%result", second));
 	int h = dm.AddAfter(0, first, 1);
 	Assert.Equal("end", dm.GetValue(h, "%result"));
 	Assert.Equal(1, dm.GetValue(h, "depth"));
@@ -263,7 +272,8 @@ public class DepmanTests
     {
 	Depman dm = new Depman();
 	int w = dm.AddAfter(0, Define("w", "w"), 1);
-	int before = dm.AddAfter(w, Read("w", "v", ""), 1);
+	int early = dm.AddAfter(w, Define("x", "early"), 1);
+	int before = dm.AddAfter(early, Read("x", "v", ""), 1);
 	int x = dm.AddAfter(before, Define("x", "a"), 1);
 	int y = dm.AddAfter(x, Read("x", "y", ""), 1);
 	int z = dm.AddAfter(y, Read("y", "z", ""), 1);
