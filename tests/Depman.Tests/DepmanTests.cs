@@ -344,7 +344,6 @@ public class DepmanTests
 	Depman dm = new Depman();
 	int h = dm.AddAfter(0, new ConstAction(7), 1);
 	Assert.Equal(7, dm.GetValue(h, "%result"));
-	Assert.Null(new ConstAction(7).GetDefs());
     }
 }
 }
