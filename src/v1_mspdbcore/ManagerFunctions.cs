@@ -203,6 +203,16 @@ internal partial class Module1
         {
             *(double*)((nint)node + 48) = next != null ? (*(double*)((nint)previous + 48) + *(double*)((nint)next + 48)) / 2.0 : *(double*)((nint)previous + 48) + 1.0;
         }
+
+        if ((previous != null && !Less(previous, node)) || (next != null && !Less(node, next)))
+        {
+            double order = 0.0;
+            for (al* item = First(list); item != null; item = Next(item))
+            {
+                *(double*)((nint)item + 48) = order;
+                order = order + 1.0;
+            }
+        }
     }
 
     public unsafe static void InsertAfter(al* node, ap* list, al* after)

@@ -71,6 +71,12 @@ public class DepmanTests
 	    Assert.NotNull(dm.GetValueAt(order[i], names[i - 1]));
 	    Assert.Null(dm.GetValueAt(order[i - 1], names[i]));
 	}
+	for (int i = 100; i < 160; i++)
+	    dm.AddAfter(50, Define("h", i), i, 1);
+	Assert.Equal("6", dm.GetValueAt(159, "f")["f"]);
+	dm.AddBefore(0, Define("h", 6), 6, 1);
+	dm.AddBefore(0, Define("i", 0), 1);
+	Assert.Equal(6, dm.GetValue(6, "h"));
     }
 
     [Fact]

@@ -40,6 +40,8 @@ unsafe void SetHandle(Position * p, int h)
     Module1.InsertNode(m_node_to_pos, *(int*)&handleWhere, h, (int)p);
     Module1.LowerBound((std.dz*)m_pos_to_node, &positionWhere, &p);
     Module1.InsertNode(m_pos_to_node, *(int*)&positionWhere, (int)p, h);
+    if(h > m_max_handle)
+	m_max_handle = h;
 }
 
 public void Remove(int h)
