@@ -1,62 +1,157 @@
 using System;
 using System.Collections;
+using System.Runtime.InteropServices;
 
 namespace depman
 {
-    public interface IDepman
-    {
-	void RegisterNotify(Engine.Function f);
-	void RegisterNotify(Notify n);
-	void AddAfter(int h, Action a, int newhandle, int lazy);
-	int AddAfter(int h, Action a, int lazy);
-	void AddBefore(int h, Action a, int newhandle, int lazy);
-	int AddBefore(int h, Action a, int lazy);
-	void Remove(int h);
-	void Update(int h, Action a, int lazy);
-	object GetValue(int h, string name);
-	IDictionary GetValueAt(int h, string name);
-	int IsBoundAt(int h, string name);
-	IDictionary GetAllValues(int h);
-	IDictionary Ready(int h);
-	ICollection GetHandles();
-	void Unload();
-	void DisableDeps();
-	void EnableDeps();
-	void DumpNodes(string filename);
-    }
 
-    public interface Environment
-    {
-	IDictionary Lookup(string name);
-    }
+public partial class Depman : IDepman
+{
+Notify m_notify;
+Notify m_notify_outer;
+unsafe DepManager * m_dm;
+unsafe PositionVector * m_nodes;
 
-    public delegate void Notify(int h, Status s);
+bool m_deps_enabled;
 
-    public enum Status
-    {
-	NODE_INVALID,
-	NODE_COMPUTING,
-	NODE_NOT_COMPUTING,
-	NODE_READY,
-	NODE_SYNC,
-    }
+unsafe std.NodeToPositionMap * m_node_to_pos;
+unsafe std.PositionToNodeMap * m_pos_to_node;
+int m_max_handle;
+void notify(int h, Status s)
+{
+    if(m_notify_outer != null)
+	m_notify_outer(h, s);
+}
 
-    public interface Action
-    {
-	IDictionary Invoke(Environment env);
-	ICollection GetDefs();
-	void Release();
-    }
+public void RegisterNotify(Engine.Function f)
+{
+    m_notify_outer = new Notify(new FNotify(f).Invoke);
+}
 
-    public interface ActionFactory
-    {
-	Action NewAction(Object o);
-    }
+public void RegisterNotify(Notify n)
+{
+    m_notify_outer = n;
+}
 
-    public enum ResolveMode
-    {
-	AT,
-	BEFORE,
-	AT_OR_BEFORE,
+public void AddAfter(int h, Action a, int newhandle, int lazy)
+{
+    unsafe {
+    Position * p = (Position*)Module1.@new(56);
+    Position * pp;
+    bool constructed = false;
+    try {
+	if(p != null)
+	    pp = Module1.ConstructPosition(p, m_dm, m_notify, newhandle);
+	else
+	    pp = null;
+	constructed = true;
     }
+    finally {
+	if(!constructed)
+	    Module1.delete(p);
+    }
+    Module1.InsertAfter((PositionNode*)pp, m_nodes, (PositionNode*)GetPosition(h));
+    SetHandle(pp, newhandle);
+    Update(newhandle, a, lazy);
+    }
+}
+
+public int AddAfter(int h, Action a, int lazy)
+{
+    m_max_handle ++;
+    int newhandle = m_max_handle;
+    AddAfter(h, a, newhandle, lazy);
+    return newhandle;
+}
+
+public void AddBefore(int h, Action a, int newhandle, int lazy)
+{
+    unsafe
+    {
+    Position* p = (Position*)Module1.@new(56);
+    Position * pp;
+    bool constructed = false;
+    try {
+	if(p != null)
+	    pp = Module1.ConstructPosition(p, m_dm, m_notify, newhandle);
+	else
+	    pp = null;
+	constructed = true;
+    }
+    finally {
+	if(!constructed)
+	    Module1.delete(p);
+    }
+    Module1.InsertBefore((PositionNode*)pp, m_nodes, (PositionNode*)GetPosition(h));
+    SetHandle(pp, newhandle);
+    Update(newhandle, a, lazy);
+    }
+}
+
+public int AddBefore(int h, Action a, int lazy)
+{
+    m_max_handle ++;
+    int newhandle = m_max_handle;
+    AddBefore(h, a, newhandle, lazy);
+    return newhandle;
+}
+
+public void Update(int h, Action a, int lazy)
+{
+    unsafe {
+	var p = GetPosition(h);
+    Module1.SetLazy((PositionBase*)p, lazy != (int)0 ? true : false);
+    Module1.PositionSetAction((PositionBase*)p, a, m_deps_enabled); 
+    Module1.Invalidate(m_dm, p);
+    }
+}
+
+public object GetValue(int h, string name)
+{
+    var allvals = GetAllValues(h);
+    return allvals[name];
+}
+
+public IDictionary GetAllValues(int h)
+{
+    unsafe {
+    var p = GetPosition(h);
+    Module1.Compute(m_dm, p);
+    return Module1.PositionGetValues((PositionBase*)p, true);
+    }
+}
+public IDictionary Ready(int h)
+{
+    unsafe { return Module1.PositionGetCached((PositionBase*)GetPosition(h)); }
+}
+
+public void ClearChain(int h, int depth)
+{
+    unsafe {
+	var p = GetPosition(h);
+    Module1.PositionResetFromDepth((PositionBase*)p, depth);
+    Module1.Invalidate(m_dm, p);
+    }
+}
+
+public void DisableDeps()
+{
+    m_deps_enabled = false;
+}
+
+public void EnableDeps()
+{
+    m_deps_enabled = true;
+}
+}
+
+unsafe class FNotify
+{
+    public Engine.Function f;
+    public FNotify(Engine.Function _f) { f = _f; }
+    public void Invoke(int h, Status s)
+    {
+	f.Invoke2(h, s);
+    }
+}
 }
