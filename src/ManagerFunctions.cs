@@ -53,7 +53,7 @@ internal partial class Module1
     }
 
     [SpecialName]
-    public unsafe static depman.ActionChain* oh(depman.ActionChain* self, int manager, int position, depman.Action action, uint depth)
+    public unsafe static depman.ActionChain* ActionChainCtor(depman.ActionChain* self, int manager, int position, depman.Action action, uint depth)
     {
         *(int*)self = manager;
         *(int*)((nint)self + 4) = position;
@@ -65,7 +65,7 @@ internal partial class Module1
         return self;
     }
 
-    public unsafe static void oi(depman.ActionChain* self)
+    public unsafe static void ActionChainDtor(depman.ActionChain* self)
     {
         foreach (System.Collections.IDictionary chains in DictionaryRootValue((ab*)(*(int*)self + 4)).Values)
         {
@@ -79,7 +79,7 @@ internal partial class Module1
         DictionaryRootDtor((ab*)((nint)self + 16));
     }
 
-    public unsafe static System.Collections.IDictionary oo(depman.ActionChain* self)
+    public unsafe static System.Collections.IDictionary ActionChainGetValues(depman.ActionChain* self)
     {
         depman.CachingEnv environment = CachingEnvRootValue((aa*)((nint)self + 12));
         System.Collections.IDictionary values = DictionaryRootValue((ab*)((nint)self + 16));
@@ -92,20 +92,20 @@ internal partial class Module1
             depman.Action next = values?["%result"] as depman.Action;
             if (next != null)
             {
-                *(int*)((nint)self + 24) = (int)oh((depman.ActionChain*)@new(36u), *(int*)self, *(int*)((nint)self + 4), next, (uint)ActionChainDepth(self) + 1u);
+                *(int*)((nint)self + 24) = (int)ActionChainCtor((depman.ActionChain*)@new(36u), *(int*)self, *(int*)((nint)self + 4), next, (uint)ActionChainDepth(self) + 1u);
             }
         }
 
         uint link = (uint)(*(int*)((nint)self + 24));
         if (link != 0u)
         {
-            return oo((depman.ActionChain*)link);
+            return ActionChainGetValues((depman.ActionChain*)link);
         }
 
         return values;
     }
 
-    public unsafe static std.j* ou(depman.ActionChain* self, std.j* result)
+    public unsafe static std.j* ActionChainDescribe(depman.ActionChain* self, std.j* result)
     {
         sbyte nothing = 0;
         StringCtor(result, &nothing);
@@ -122,7 +122,7 @@ internal partial class Module1
         return result;
     }
 
-    public unsafe static void apg(depman.PositionBase* self, System.Collections.ICollection defs, [MarshalAs(UnmanagedType.U1)] bool add, [MarshalAs(UnmanagedType.U1)] bool invalidate)
+    public unsafe static void PositionUpdateDefs(depman.PositionBase* self, System.Collections.ICollection defs, [MarshalAs(UnmanagedType.U1)] bool add, [MarshalAs(UnmanagedType.U1)] bool invalidate)
     {
         if (defs == null)
         {
@@ -176,7 +176,7 @@ internal partial class Module1
         }
     }
 
-    public unsafe static depman.Position* apx(depman.Position* p)
+    public unsafe static depman.Position* NextPosition(depman.Position* p)
     {
         return (depman.Position*)Next((al*)p);
     }

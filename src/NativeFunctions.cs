@@ -357,7 +357,7 @@ internal partial class Module1
 
     public unsafe static void* DeletingDtor(depman.ActionChain* self, uint flags)
     {
-        oi(self);
+        ActionChainDtor(self);
         if ((flags & 1u) != 0u)
         {
             delete((void*)self);
@@ -395,7 +395,7 @@ internal partial class Module1
         depman.ActionChain* next = (depman.ActionChain*)(*(int*)((nint)self + 24));
         if (next != null)
         {
-            oi(next);
+            ActionChainDtor(next);
             delete((void*)next);
         }
 
@@ -536,7 +536,7 @@ internal partial class Module1
 
     public unsafe static void* DeletingDtor(std.bm* self, uint flags)
     {
-        qd(self);
+        TreeDtor(self);
         if ((flags & 1u) != 0u)
         {
             delete((void*)self);
@@ -547,7 +547,7 @@ internal partial class Module1
 
     public unsafe static void* DeletingDtor(std.bo* self, uint flags)
     {
-        qi(self);
+        TreeDtor(self);
         if ((flags & 1u) != 0u)
         {
             delete((void*)self);
@@ -558,7 +558,7 @@ internal partial class Module1
 
     public unsafe static void DequeDtor(std.bt* self)
     {
-        va((std.ck*)self);
+        DequeTidy((std.ck*)self);
     }
 
     public unsafe static void ValueDtor(std.bq* self)
@@ -571,7 +571,7 @@ internal partial class Module1
         uint current = (uint)(*(int*)((nint)self + 32));
         if ((nint)current == (nint)position)
         {
-            *(int*)((nint)self + 32) = (int)apx((depman.Position*)current);
+            *(int*)((nint)self + 32) = (int)NextPosition((depman.Position*)current);
         }
     }
 
@@ -600,7 +600,7 @@ internal partial class Module1
 
     public unsafe static std.bl.iterator* LowerBound(std.bl* self, std.bl.iterator* result, depman.Position** _Keyval)
     {
-        *(int*)result = (int)th(self, _Keyval);
+        *(int*)result = (int)LowerBoundNode(self, _Keyval);
         return result;
     }
 
@@ -629,7 +629,7 @@ internal partial class Module1
 
     public unsafe static std.bp.iterator* LowerBound(std.bp* self, std.bp.iterator* result, depman.Position** _Keyval)
     {
-        *(int*)result = (int)ui(self, _Keyval);
+        *(int*)result = (int)LowerBoundNode(self, _Keyval);
         return result;
     }
 
@@ -667,17 +667,17 @@ internal partial class Module1
 
     public unsafe static void Push(std.bt* self, std.bq* _Val)
     {
-        uy((std.ck*)self, _Val);
+        PushBack((std.ck*)self, _Val);
     }
 
     public unsafe static void Pop(std.bt* self)
     {
-        uz((std.ck*)self);
+        PopFront((std.ck*)self);
     }
 
     public unsafe static void DequeDtor(std.ck* self)
     {
-        va(self);
+        DequeTidy(self);
     }
 
     public unsafe static std.bs.iterator* End(std.bs* self, std.bs.iterator* result)
@@ -710,7 +710,7 @@ internal partial class Module1
 
     public unsafe static std.ae.iterator* LowerBound(std.ae* self, std.ae.iterator* result, std.l* _Keyval)
     {
-        *(int*)result = (int)wn(self, _Keyval);
+        *(int*)result = (int)LowerBoundNode(self, _Keyval);
         return result;
     }
 
@@ -747,7 +747,7 @@ internal partial class Module1
 
     public unsafe static std.bl.iterator* UpperBound(std.bl* self, std.bl.iterator* result, depman.Position** _Keyval)
     {
-        *(int*)result = (int)wy(self, _Keyval);
+        *(int*)result = (int)UpperBoundNode(self, _Keyval);
         return result;
     }
 
@@ -787,13 +787,13 @@ internal partial class Module1
 
     public unsafe static std.bl.iterator* Decrement(std.bl.iterator* self)
     {
-        aat((std.bl.const_iterator*)self);
+        MovePrevious((std.bl.const_iterator*)self);
         return self;
     }
 
     public unsafe static std.bl.iterator* Increment(std.bl.iterator* self)
     {
-        aas((std.bl.const_iterator*)self);
+        MoveNext((std.bl.const_iterator*)self);
         return self;
     }
 
@@ -844,7 +844,7 @@ internal partial class Module1
 
     public unsafe static std.bp.iterator* UpperBound(std.bp* self, std.bp.iterator* result, depman.Position** _Keyval)
     {
-        *(int*)result = (int)xt(self, _Keyval);
+        *(int*)result = (int)UpperBoundNode(self, _Keyval);
         return result;
     }
 
@@ -887,7 +887,7 @@ internal partial class Module1
 
     public unsafe static std.bp.iterator* Decrement(std.bp.iterator* self)
     {
-        abd((std.bp.const_iterator*)self);
+        MovePrevious((std.bp.const_iterator*)self);
         return self;
     }
 
@@ -1004,13 +1004,13 @@ internal partial class Module1
 
     public unsafe static std.bs.iterator* Decrement(std.bs.iterator* self)
     {
-        abo((std.bs.const_iterator*)self);
+        MovePrevious((std.bs.const_iterator*)self);
         return self;
     }
 
     public unsafe static std.bs.iterator* Increment(std.bs.iterator* self)
     {
-        abn((std.bs.const_iterator*)self);
+        MoveNext((std.bs.const_iterator*)self);
         return self;
     }
 
@@ -1053,13 +1053,13 @@ internal partial class Module1
 
     public unsafe static std.ad.iterator* LowerBound(std.ad* self, std.ad.iterator* result, std.l* _Keyval)
     {
-        *(int*)result = (int)zl(self, _Keyval);
+        *(int*)result = (int)LowerBoundNode(self, _Keyval);
         return result;
     }
 
     public unsafe static std.ad.iterator* UpperBound(std.ad* self, std.ad.iterator* result, std.l* _Keyval)
     {
-        *(int*)result = (int)zt(self, _Keyval);
+        *(int*)result = (int)UpperBoundNode(self, _Keyval);
         return result;
     }
 
@@ -1106,7 +1106,7 @@ internal partial class Module1
 
     public unsafe static std.ae.iterator* UpperBound(std.ae* self, std.ae.iterator* result, std.l* _Keyval)
     {
-        *(int*)result = (int)aah(self, _Keyval);
+        *(int*)result = (int)UpperBoundNode(self, _Keyval);
         return result;
     }
 
@@ -1208,13 +1208,13 @@ internal partial class Module1
 
     public unsafe static std.bl.const_iterator* Decrement(std.bl.const_iterator* self)
     {
-        aat(self);
+        MovePrevious(self);
         return self;
     }
 
     public unsafe static std.bl.const_iterator* Increment(std.bl.const_iterator* self)
     {
-        aas(self);
+        MoveNext(self);
         return self;
     }
 
@@ -1276,7 +1276,7 @@ internal partial class Module1
 
     public unsafe static std.bp.iterator* Increment(std.bp.iterator* self)
     {
-        ack((std.bp.const_iterator*)self);
+        MoveNext((std.bp.const_iterator*)self);
         return self;
     }
 
@@ -1289,7 +1289,7 @@ internal partial class Module1
 
     public unsafe static std.bp.const_iterator* Decrement(std.bp.const_iterator* self)
     {
-        abd(self);
+        MovePrevious(self);
         return self;
     }
 
@@ -1338,7 +1338,7 @@ internal partial class Module1
 
     public unsafe static void Construct(std.cs* self, std.bq* _Ptr, std.bq* _Val)
     {
-        aec(_Ptr, _Val);
+        ValueCtor(_Ptr, _Val);
     }
 
     public unsafe static void Destroy(std.cs* self, std.bq* _Ptr)
@@ -1410,13 +1410,13 @@ internal partial class Module1
 
     public unsafe static std.bs.const_iterator* Decrement(std.bs.const_iterator* self)
     {
-        abo(self);
+        MovePrevious(self);
         return self;
     }
 
     public unsafe static std.bs.const_iterator* Increment(std.bs.const_iterator* self)
     {
-        abn(self);
+        MoveNext(self);
         return self;
     }
 
@@ -1585,7 +1585,7 @@ internal partial class Module1
 
     public unsafe static std.ad.iterator* Decrement(std.ad.iterator* self)
     {
-        adb((std.ad.const_iterator*)self);
+        MovePrevious((std.ad.const_iterator*)self);
         return self;
     }
 
@@ -1614,7 +1614,7 @@ internal partial class Module1
 
     public unsafe static std.bp.const_iterator* Increment(std.bp.const_iterator* self)
     {
-        ack(self);
+        MoveNext(self);
         return self;
     }
 
@@ -1626,7 +1626,7 @@ internal partial class Module1
 
     public unsafe static std.ae.iterator* Decrement(std.ae.iterator* self)
     {
-        ade((std.ae.const_iterator*)self);
+        MovePrevious((std.ae.const_iterator*)self);
         return self;
     }
 
@@ -1771,7 +1771,7 @@ internal partial class Module1
 
     public unsafe static std.ad.const_iterator* Decrement(std.ad.const_iterator* self)
     {
-        adb(self);
+        MovePrevious(self);
         return self;
     }
 
@@ -1816,7 +1816,7 @@ internal partial class Module1
 
     public unsafe static std.ae.const_iterator* Decrement(std.ae.const_iterator* self)
     {
-        ade(self);
+        MovePrevious(self);
         return self;
     }
 
@@ -1926,13 +1926,13 @@ internal partial class Module1
 
     public unsafe static std.bm* StoreInMap(std.bm* v, std.l* k, std.g* m)
     {
-        *(int*)afn(m, k) = (int)v;
+        *(int*)FindOrInsert(m, k) = (int)v;
         return v;
     }
 
     public unsafe static std.bo* StoreInMap(std.bo* v, std.l* k, std.i* m)
     {
-        *(int*)afp(m, k) = (int)v;
+        *(int*)FindOrInsert(m, k) = (int)v;
         return v;
     }
 
@@ -1957,19 +1957,19 @@ internal partial class Module1
     public unsafe static void Distance(std.ad.iterator _First, std.ad.iterator _Last, uint* _Off)
     {
         std.bidirectional_iterator_tag tag = default(std.bidirectional_iterator_tag);
-        agp(_First, _Last, _Off, tag);
+        Distance(_First, _Last, _Off, tag);
     }
 
     public unsafe static void Distance(std.ae.iterator _First, std.ae.iterator _Last, uint* _Off)
     {
         std.bidirectional_iterator_tag tag = default(std.bidirectional_iterator_tag);
-        agr(_First, _Last, _Off, tag);
+        Distance(_First, _Last, _Off, tag);
     }
 
     public unsafe static void Distance(std.bl.iterator _First, std.bl.iterator _Last, uint* _Off)
     {
         std.bidirectional_iterator_tag tag = default(std.bidirectional_iterator_tag);
-        agt(_First, _Last, _Off, tag);
+        Distance(_First, _Last, _Off, tag);
     }
 
     public unsafe static void DestroyObject(std.cj._Node* _Ptr)
@@ -2262,7 +2262,7 @@ internal partial class Module1
 
     public unsafe static std.ad.iterator* Increment(std.ad.iterator* self)
     {
-        agk((std.ad.const_iterator*)self);
+        MoveNext((std.ad.const_iterator*)self);
         return self;
     }
 
@@ -2275,7 +2275,7 @@ internal partial class Module1
 
     public unsafe static std.ae.iterator* Increment(std.ae.iterator* self)
     {
-        agl((std.ae.const_iterator*)self);
+        MoveNext((std.ae.const_iterator*)self);
         return self;
     }
 
@@ -2298,7 +2298,7 @@ internal partial class Module1
 
     public unsafe static std.ad.const_iterator* Increment(std.ad.const_iterator* self)
     {
-        agk(self);
+        MoveNext(self);
         return self;
     }
 
@@ -2311,7 +2311,7 @@ internal partial class Module1
 
     public unsafe static std.ae.const_iterator* Increment(std.ae.const_iterator* self)
     {
-        agl(self);
+        MoveNext(self);
         return self;
     }
 
@@ -2402,7 +2402,7 @@ internal partial class Module1
 
     public unsafe static void* DeletingDtor(std.NodeToPositionMap* self, uint flags)
     {
-        ahf(self);
+        TreeDtor(self);
         if ((flags & 1u) != 0u)
         {
             delete((void*)self);
@@ -2413,7 +2413,7 @@ internal partial class Module1
 
     public unsafe static void* DeletingDtor(std.PositionToNodeMap* self, uint flags)
     {
-        ahg(self);
+        TreeDtor(self);
         if ((flags & 1u) != 0u)
         {
             delete((void*)self);
@@ -2482,7 +2482,7 @@ internal partial class Module1
 
     public unsafe static std.ea.iterator* LowerBound(std.ea* self, std.ea.iterator* result, int* _Keyval)
     {
-        *(int*)result = (int)ajo(self, _Keyval);
+        *(int*)result = (int)LowerBoundNode(self, _Keyval);
         return result;
     }
 
@@ -2505,7 +2505,7 @@ internal partial class Module1
 
     public unsafe static std.dz.iterator* LowerBound(std.dz* self, std.dz.iterator* result, depman.Position** _Keyval)
     {
-        *(int*)result = (int)akf(self, _Keyval);
+        *(int*)result = (int)LowerBoundNode(self, _Keyval);
         return result;
     }
 
@@ -2621,7 +2621,7 @@ internal partial class Module1
 
     public unsafe static std.ea.iterator* UpperBound(std.ea* self, std.ea.iterator* result, int* _Keyval)
     {
-        *(int*)result = (int)ale(self, _Keyval);
+        *(int*)result = (int)UpperBoundNode(self, _Keyval);
         return result;
     }
 
@@ -2688,7 +2688,7 @@ internal partial class Module1
 
     public unsafe static std.dz.iterator* UpperBound(std.dz* self, std.dz.iterator* result, depman.Position** _Keyval)
     {
-        *(int*)result = (int)alr(self, _Keyval);
+        *(int*)result = (int)UpperBoundNode(self, _Keyval);
         return result;
     }
 
@@ -2732,13 +2732,13 @@ internal partial class Module1
 
     public unsafe static std.dz.iterator* Decrement(std.dz.iterator* self)
     {
-        amk((std.dz.const_iterator*)self);
+        MovePrevious((std.dz.const_iterator*)self);
         return self;
     }
 
     public unsafe static std.dz.iterator* Increment(std.dz.iterator* self)
     {
-        amj((std.dz.const_iterator*)self);
+        MoveNext((std.dz.const_iterator*)self);
         return self;
     }
 
@@ -2764,13 +2764,13 @@ internal partial class Module1
 
     public unsafe static std.ea.iterator* Decrement(std.ea.iterator* self)
     {
-        amm((std.ea.const_iterator*)self);
+        MovePrevious((std.ea.const_iterator*)self);
         return self;
     }
 
     public unsafe static std.ea.iterator* Increment(std.ea.iterator* self)
     {
-        aml((std.ea.const_iterator*)self);
+        MoveNext((std.ea.const_iterator*)self);
         return self;
     }
 
@@ -2896,13 +2896,13 @@ internal partial class Module1
 
     public unsafe static std.dz.const_iterator* Decrement(std.dz.const_iterator* self)
     {
-        amk(self);
+        MovePrevious(self);
         return self;
     }
 
     public unsafe static std.dz.const_iterator* Increment(std.dz.const_iterator* self)
     {
-        amj(self);
+        MoveNext(self);
         return self;
     }
 
@@ -2915,13 +2915,13 @@ internal partial class Module1
 
     public unsafe static std.ea.const_iterator* Decrement(std.ea.const_iterator* self)
     {
-        amm(self);
+        MovePrevious(self);
         return self;
     }
 
     public unsafe static std.ea.const_iterator* Increment(std.ea.const_iterator* self)
     {
-        aml(self);
+        MoveNext(self);
         return self;
     }
 
@@ -3000,13 +3000,13 @@ internal partial class Module1
     public unsafe static void Distance(std.ea.iterator _First, std.ea.iterator _Last, uint* _Off)
     {
         std.bidirectional_iterator_tag tag = default(std.bidirectional_iterator_tag);
-        anm(_First, _Last, _Off, tag);
+        Distance(_First, _Last, _Off, tag);
     }
 
     public unsafe static void Distance(std.dz.iterator _First, std.dz.iterator _Last, uint* _Off)
     {
         std.bidirectional_iterator_tag tag = default(std.bidirectional_iterator_tag);
-        ano(_First, _Last, _Off, tag);
+        Distance(_First, _Last, _Off, tag);
     }
 
     public unsafe static void DestroyObject(std.em._Node** _Ptr)
@@ -3143,11 +3143,11 @@ internal partial class Module1
         uint current = (uint)(*(int*)((nint)self + 20));
         if (current != 0u)
         {
-            apg(self, ActionChainGetDefs((depman.ActionChain*)current), false, bInvalidate);
+            PositionUpdateDefs(self, ActionChainGetDefs((depman.ActionChain*)current), false, bInvalidate);
             depman.ActionChain* old = (depman.ActionChain*)(*(int*)((nint)self + 20));
             if (old != null)
             {
-                oi(old);
+                ActionChainDtor(old);
                 delete((void*)old);
             }
 
@@ -3163,7 +3163,7 @@ internal partial class Module1
             {
                 if (memory != null)
                 {
-                    chain = oh(memory, *(int*)((nint)self + 4), *(int*)((nint)self + 12), action, 0u);
+                    chain = ActionChainCtor(memory, *(int*)((nint)self + 4), *(int*)((nint)self + 12), action, 0u);
                     constructed = true;
                 }
                 else
@@ -3181,7 +3181,7 @@ internal partial class Module1
             }
 
             *(int*)((nint)self + 20) = (int)chain;
-            apg(self, ActionChainGetDefs(chain), true, bInvalidate);
+            PositionUpdateDefs(self, ActionChainGetDefs(chain), true, bInvalidate);
         }
     }
 
@@ -3218,7 +3218,7 @@ internal partial class Module1
             }
             else
             {
-                values = oo((depman.ActionChain*)chain);
+                values = ActionChainGetValues((depman.ActionChain*)chain);
             }
         }
 
@@ -3247,7 +3247,7 @@ internal partial class Module1
 
     public unsafe static std.j* PositionDescribe(depman.PositionBase* self, std.j* result)
     {
-        ou((depman.ActionChain*)(*(int*)((nint)self + 20)), result);
+        ActionChainDescribe((depman.ActionChain*)(*(int*)((nint)self + 20)), result);
         return result;
     }
 

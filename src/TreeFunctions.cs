@@ -212,159 +212,159 @@ internal partial class Module1
         delete((void*)node);
     }
 
-    public unsafe static std.cd._Node* th(std.bl* self, depman.Position** _Keyval)
+    public unsafe static std.cd._Node* LowerBoundNode(std.bl* self, depman.Position** _Keyval)
     {
         depman.Position* key = (depman.Position*)(*(int*)_Keyval);
         return (std.cd._Node*)TreeBound(self, 17, node => !Less((cc*)self, (depman.Position*)(*(int*)NodeKey((std.cd._Node*)node)), key));
     }
 
-    public unsafe static std.cd._Node* wy(std.bl* self, depman.Position** _Keyval)
+    public unsafe static std.cd._Node* UpperBoundNode(std.bl* self, depman.Position** _Keyval)
     {
         depman.Position* key = (depman.Position*)(*(int*)_Keyval);
         return (std.cd._Node*)TreeBound(self, 17, node => Less((cc*)self, key, (depman.Position*)(*(int*)NodeKey((std.cd._Node*)node))));
     }
 
-    public unsafe static std.cj._Node* ui(std.bp* self, depman.Position** _Keyval)
+    public unsafe static std.cj._Node* LowerBoundNode(std.bp* self, depman.Position** _Keyval)
     {
         depman.Position* key = (depman.Position*)(*(int*)_Keyval);
         return (std.cj._Node*)TreeBound(self, 21, node => !Less((cc*)self, (depman.Position*)(*(int*)NodeKey((std.cj._Node*)node)), key));
     }
 
-    public unsafe static std.cj._Node* xt(std.bp* self, depman.Position** _Keyval)
+    public unsafe static std.cj._Node* UpperBoundNode(std.bp* self, depman.Position** _Keyval)
     {
         depman.Position* key = (depman.Position*)(*(int*)_Keyval);
         return (std.cj._Node*)TreeBound(self, 21, node => Less((cc*)self, key, (depman.Position*)(*(int*)NodeKey((std.cj._Node*)node))));
     }
 
-    public unsafe static std.af._Node* zl(std.ad* self, std.l* _Keyval)
+    public unsafe static std.af._Node* LowerBoundNode(std.ad* self, std.l* _Keyval)
     {
         return (std.af._Node*)TreeBound(self, 45, node => !WStringLess(NodeKey((std.af._Node*)node), _Keyval));
     }
 
-    public unsafe static std.af._Node* zt(std.ad* self, std.l* _Keyval)
+    public unsafe static std.af._Node* UpperBoundNode(std.ad* self, std.l* _Keyval)
     {
         return (std.af._Node*)TreeBound(self, 45, node => WStringLess(_Keyval, NodeKey((std.af._Node*)node)));
     }
 
-    public unsafe static std.ai._Node* wn(std.ae* self, std.l* _Keyval)
+    public unsafe static std.ai._Node* LowerBoundNode(std.ae* self, std.l* _Keyval)
     {
         return (std.ai._Node*)TreeBound(self, 45, node => !WStringLess(NodeKey((std.ai._Node*)node), _Keyval));
     }
 
-    public unsafe static std.ai._Node* aah(std.ae* self, std.l* _Keyval)
+    public unsafe static std.ai._Node* UpperBoundNode(std.ae* self, std.l* _Keyval)
     {
         return (std.ai._Node*)TreeBound(self, 45, node => WStringLess(_Keyval, NodeKey((std.ai._Node*)node)));
     }
 
-    public unsafe static std.em._Node* ajo(std.ea* self, int* _Keyval)
+    public unsafe static std.em._Node* LowerBoundNode(std.ea* self, int* _Keyval)
     {
         int key = *_Keyval;
         return (std.em._Node*)TreeBound(self, 21, node => !(*NodeKey((std.em._Node*)node) < key));
     }
 
-    public unsafe static std.em._Node* ale(std.ea* self, int* _Keyval)
+    public unsafe static std.em._Node* UpperBoundNode(std.ea* self, int* _Keyval)
     {
         int key = *_Keyval;
         return (std.em._Node*)TreeBound(self, 21, node => key < *NodeKey((std.em._Node*)node));
     }
 
-    public unsafe static std.eo._Node* akf(std.dz* self, depman.Position** _Keyval)
+    public unsafe static std.eo._Node* LowerBoundNode(std.dz* self, depman.Position** _Keyval)
     {
         int key = *(int*)_Keyval;
         return (std.eo._Node*)TreeBound(self, 21, node => !(*(int*)NodeKey((std.eo._Node*)node) < key));
     }
 
-    public unsafe static std.eo._Node* alr(std.dz* self, depman.Position** _Keyval)
+    public unsafe static std.eo._Node* UpperBoundNode(std.dz* self, depman.Position** _Keyval)
     {
         int key = *(int*)_Keyval;
         return (std.eo._Node*)TreeBound(self, 21, node => key < *(int*)NodeKey((std.eo._Node*)node));
     }
 
-    public unsafe static std.bl.const_iterator* aas(std.bl.const_iterator* self)
+    public unsafe static std.bl.const_iterator* MoveNext(std.bl.const_iterator* self)
     {
         *(int*)self = NextNode(*(int*)self, 17);
         return self;
     }
 
-    public unsafe static std.bl.const_iterator* aat(std.bl.const_iterator* self)
+    public unsafe static std.bl.const_iterator* MovePrevious(std.bl.const_iterator* self)
     {
         *(int*)self = PreviousNode(*(int*)self, 17);
         return self;
     }
 
-    public unsafe static std.bp.const_iterator* ack(std.bp.const_iterator* self)
+    public unsafe static std.bp.const_iterator* MoveNext(std.bp.const_iterator* self)
     {
         *(int*)self = NextNode(*(int*)self, 21);
         return self;
     }
 
-    public unsafe static std.bp.const_iterator* abd(std.bp.const_iterator* self)
+    public unsafe static std.bp.const_iterator* MovePrevious(std.bp.const_iterator* self)
     {
         *(int*)self = PreviousNode(*(int*)self, 21);
         return self;
     }
 
-    public unsafe static std.bs.const_iterator* abn(std.bs.const_iterator* self)
+    public unsafe static std.bs.const_iterator* MoveNext(std.bs.const_iterator* self)
     {
         *(int*)self = NextNode(*(int*)self, 17);
         return self;
     }
 
-    public unsafe static std.bs.const_iterator* abo(std.bs.const_iterator* self)
+    public unsafe static std.bs.const_iterator* MovePrevious(std.bs.const_iterator* self)
     {
         *(int*)self = PreviousNode(*(int*)self, 17);
         return self;
     }
 
-    public unsafe static std.ad.const_iterator* agk(std.ad.const_iterator* self)
+    public unsafe static std.ad.const_iterator* MoveNext(std.ad.const_iterator* self)
     {
         *(int*)self = NextNode(*(int*)self, 45);
         return self;
     }
 
-    public unsafe static std.ad.const_iterator* adb(std.ad.const_iterator* self)
+    public unsafe static std.ad.const_iterator* MovePrevious(std.ad.const_iterator* self)
     {
         *(int*)self = PreviousNode(*(int*)self, 45);
         return self;
     }
 
-    public unsafe static std.ae.const_iterator* agl(std.ae.const_iterator* self)
+    public unsafe static std.ae.const_iterator* MoveNext(std.ae.const_iterator* self)
     {
         *(int*)self = NextNode(*(int*)self, 45);
         return self;
     }
 
-    public unsafe static std.ae.const_iterator* ade(std.ae.const_iterator* self)
+    public unsafe static std.ae.const_iterator* MovePrevious(std.ae.const_iterator* self)
     {
         *(int*)self = PreviousNode(*(int*)self, 45);
         return self;
     }
 
-    public unsafe static std.ea.const_iterator* aml(std.ea.const_iterator* self)
+    public unsafe static std.ea.const_iterator* MoveNext(std.ea.const_iterator* self)
     {
         *(int*)self = NextNode(*(int*)self, 21);
         return self;
     }
 
-    public unsafe static std.ea.const_iterator* amm(std.ea.const_iterator* self)
+    public unsafe static std.ea.const_iterator* MovePrevious(std.ea.const_iterator* self)
     {
         *(int*)self = PreviousNode(*(int*)self, 21);
         return self;
     }
 
-    public unsafe static std.dz.const_iterator* amj(std.dz.const_iterator* self)
+    public unsafe static std.dz.const_iterator* MoveNext(std.dz.const_iterator* self)
     {
         *(int*)self = NextNode(*(int*)self, 21);
         return self;
     }
 
-    public unsafe static std.dz.const_iterator* amk(std.dz.const_iterator* self)
+    public unsafe static std.dz.const_iterator* MovePrevious(std.dz.const_iterator* self)
     {
         *(int*)self = PreviousNode(*(int*)self, 21);
         return self;
     }
 
-    public unsafe static void agp(std.ad.iterator _First, std.ad.iterator _Last, uint* _Off, std.bidirectional_iterator_tag tag)
+    public unsafe static void Distance(std.ad.iterator _First, std.ad.iterator _Last, uint* _Off, std.bidirectional_iterator_tag tag)
     {
         for (; *(int*)&_First != *(int*)&_Last; Increment(&_First))
         {
@@ -372,7 +372,7 @@ internal partial class Module1
         }
     }
 
-    public unsafe static void agr(std.ae.iterator _First, std.ae.iterator _Last, uint* _Off, std.bidirectional_iterator_tag tag)
+    public unsafe static void Distance(std.ae.iterator _First, std.ae.iterator _Last, uint* _Off, std.bidirectional_iterator_tag tag)
     {
         for (; *(int*)&_First != *(int*)&_Last; Increment(&_First))
         {
@@ -380,7 +380,7 @@ internal partial class Module1
         }
     }
 
-    public unsafe static void agt(std.bl.iterator _First, std.bl.iterator _Last, uint* _Off, std.bidirectional_iterator_tag tag)
+    public unsafe static void Distance(std.bl.iterator _First, std.bl.iterator _Last, uint* _Off, std.bidirectional_iterator_tag tag)
     {
         for (; *(int*)&_First != *(int*)&_Last; Increment(&_First))
         {
@@ -388,7 +388,7 @@ internal partial class Module1
         }
     }
 
-    public unsafe static void anm(std.ea.iterator _First, std.ea.iterator _Last, uint* _Off, std.bidirectional_iterator_tag tag)
+    public unsafe static void Distance(std.ea.iterator _First, std.ea.iterator _Last, uint* _Off, std.bidirectional_iterator_tag tag)
     {
         for (; *(int*)&_First != *(int*)&_Last; Increment(&_First))
         {
@@ -396,7 +396,7 @@ internal partial class Module1
         }
     }
 
-    public unsafe static void ano(std.dz.iterator _First, std.dz.iterator _Last, uint* _Off, std.bidirectional_iterator_tag tag)
+    public unsafe static void Distance(std.dz.iterator _First, std.dz.iterator _Last, uint* _Off, std.bidirectional_iterator_tag tag)
     {
         for (; *(int*)&_First != *(int*)&_Last; Increment(&_First))
         {
@@ -404,25 +404,25 @@ internal partial class Module1
         }
     }
 
-    public unsafe static void qd(std.bm* self)
+    public unsafe static void TreeDtor(std.bm* self)
     {
         EraseSubtree((std.bl*)self, (std.cd._Node*)(*(int*)RootNode((std.bl*)self)));
         delete((void*)(*(int*)((nint)self + 4)));
     }
 
-    public unsafe static void qi(std.bo* self)
+    public unsafe static void TreeDtor(std.bo* self)
     {
         EraseSubtree((std.bp*)self, (std.cj._Node*)(*(int*)RootNode((std.bp*)self)));
         delete((void*)(*(int*)((nint)self + 4)));
     }
 
-    public unsafe static void ahf(std.NodeToPositionMap* self)
+    public unsafe static void TreeDtor(std.NodeToPositionMap* self)
     {
         EraseSubtree((std.ea*)self, (std.em._Node*)(*(int*)RootNode((std.ea*)self)));
         delete((void*)(*(int*)((nint)self + 4)));
     }
 
-    public unsafe static void ahg(std.PositionToNodeMap* self)
+    public unsafe static void TreeDtor(std.PositionToNodeMap* self)
     {
         EraseSubtree((std.dz*)self, (std.eo._Node*)(*(int*)RootNode((std.dz*)self)));
         delete((void*)(*(int*)((nint)self + 4)));
@@ -442,25 +442,25 @@ internal partial class Module1
         return where + 40;
     }
 
-    public unsafe static std.bm** afn(std.g* self, std.l* _Keyval)
+    public unsafe static std.bm** FindOrInsert(std.g* self, std.l* _Keyval)
     {
-        return (std.bm**)MapSlot(self, (int)zl((std.ad*)self, _Keyval), _Keyval);
+        return (std.bm**)MapSlot(self, (int)LowerBoundNode((std.ad*)self, _Keyval), _Keyval);
     }
 
-    public unsafe static std.bo** afp(std.i* self, std.l* _Keyval)
+    public unsafe static std.bo** FindOrInsert(std.i* self, std.l* _Keyval)
     {
-        return (std.bo**)MapSlot(self, (int)wn((std.ae*)self, _Keyval), _Keyval);
+        return (std.bo**)MapSlot(self, (int)LowerBoundNode((std.ae*)self, _Keyval), _Keyval);
     }
 
     [SpecialName]
-    public unsafe static std.bq* aec(std.bq* self, std.bq* _Right)
+    public unsafe static std.bq* ValueCtor(std.bq* self, std.bq* _Right)
     {
         WStringCtor((std.l*)self, (std.l*)_Right);
         *(int*)((nint)self + 28) = *(int*)((nint)_Right + 28);
         return self;
     }
 
-    public unsafe static void uy(std.ck* self, std.bq* _Val)
+    public unsafe static void PushBack(std.ck* self, std.bq* _Val)
     {
         uint mapSize = (uint)(*(int*)((nint)self + 8));
         uint count = (uint)(*(int*)((nint)self + 16));
@@ -490,11 +490,11 @@ internal partial class Module1
             *(int*)(nint)slot = (int)AllocateBlock(1u, (std.bq*)null);
         }
 
-        aec((std.bq*)(*(int*)(nint)slot), _Val);
+        ValueCtor((std.bq*)(*(int*)(nint)slot), _Val);
         *(int*)((nint)self + 16) = (int)count + 1;
     }
 
-    public unsafe static void uz(std.ck* self)
+    public unsafe static void PopFront(std.ck* self)
     {
         uint offset = (uint)(*(int*)((nint)self + 12));
         int slot = *(int*)((nint)self + 4) + (int)(offset % (uint)(*(int*)((nint)self + 8)) << 2);
@@ -503,11 +503,11 @@ internal partial class Module1
         *(int*)((nint)self + 12) = *(int*)((nint)self + 16) == 0 ? 0 : (int)offset + 1;
     }
 
-    public unsafe static void va(std.ck* self)
+    public unsafe static void DequeTidy(std.ck* self)
     {
         while (!IsEmpty(self))
         {
-            uz(self);
+            PopFront(self);
         }
 
         int map = *(int*)((nint)self + 4);
