@@ -19,22 +19,22 @@ internal partial class Module1
     [SpecialName]
     public unsafe static depman.DepManager* DepManagerCtor(depman.DepManager* self)
     {
-        DictionaryRootCtor((ab*)self, new Hashtable());
-        DictionaryRootCtor((ab*)((nint)self + 4), new Hashtable());
+        DictionaryRootCtor((DictionaryRoot*)self, new Hashtable());
+        DictionaryRootCtor((DictionaryRoot*)((nint)self + 4), new Hashtable());
         *(int*)((nint)self + 32) = 0;
         return self;
     }
 
     public unsafe static void DepManagerDtor(depman.DepManager* self)
     {
-        DictionaryRootDtor((ab*)self);
-        DictionaryRootDtor((ab*)((nint)self + 4));
+        DictionaryRootDtor((DictionaryRoot*)self);
+        DictionaryRootDtor((DictionaryRoot*)((nint)self + 4));
     }
 
     public unsafe static depman.Position* DepManagerResolve(depman.DepManager* self, depman.Position* p, string name, depman.ResolveMode mode)
     {
         depman.Position* found = null;
-        foreach (int definer in NameEntry(DictionaryRootValue((ab*)self), name).Keys)
+        foreach (int definer in NameEntry(DictionaryRootValue((DictionaryRoot*)self), name).Keys)
         {
             depman.Position* candidate = (depman.Position*)definer;
             bool resolves = mode == depman.ResolveMode.AT ? candidate == p : Less((al*)candidate, (al*)p) || (mode == depman.ResolveMode.AT_OR_BEFORE && candidate == p);
@@ -49,7 +49,7 @@ internal partial class Module1
 
     public unsafe static void AddDependency(depman.ActionChain* chain, string name)
     {
-        NameEntry(DictionaryRootValue((ab*)(*(int*)chain + 4)), name)[(int)chain] = true;
+        NameEntry(DictionaryRootValue((DictionaryRoot*)(*(int*)chain + 4)), name)[(int)chain] = true;
     }
 
     [SpecialName]
@@ -57,9 +57,9 @@ internal partial class Module1
     {
         *(int*)self = manager;
         *(int*)((nint)self + 4) = position;
-        ActionRootCtor((z*)((nint)self + 8), action);
-        CachingEnvRootCtor((aa*)((nint)self + 12), new depman.CachingEnv(PositionGetEnvironment((depman.PositionBase*)position)));
-        DictionaryRootCtor((ab*)((nint)self + 16), null);
+        ActionRootCtor((ActionRoot*)((nint)self + 8), action);
+        CachingEnvRootCtor((CachingEnvRoot*)((nint)self + 12), new depman.CachingEnv(PositionGetEnvironment((depman.PositionBase*)position)));
+        DictionaryRootCtor((DictionaryRoot*)((nint)self + 16), null);
         *(int*)((nint)self + 24) = 0;
         *(int*)((nint)self + 32) = (int)depth;
         return self;
@@ -67,28 +67,28 @@ internal partial class Module1
 
     public unsafe static void ActionChainDtor(depman.ActionChain* self)
     {
-        foreach (System.Collections.IDictionary chains in DictionaryRootValue((ab*)(*(int*)self + 4)).Values)
+        foreach (System.Collections.IDictionary chains in DictionaryRootValue((DictionaryRoot*)(*(int*)self + 4)).Values)
         {
             chains.Remove((int)self);
         }
 
         ActionChainReset(self);
-        ActionRootGet((z*)((nint)self + 8)).Release();
-        ActionRootDtor((z*)((nint)self + 8));
-        CachingEnvRootDtor((aa*)((nint)self + 12));
-        DictionaryRootDtor((ab*)((nint)self + 16));
+        ActionRootGet((ActionRoot*)((nint)self + 8)).Release();
+        ActionRootDtor((ActionRoot*)((nint)self + 8));
+        CachingEnvRootDtor((CachingEnvRoot*)((nint)self + 12));
+        DictionaryRootDtor((DictionaryRoot*)((nint)self + 16));
     }
 
     public unsafe static System.Collections.IDictionary ActionChainGetValues(depman.ActionChain* self)
     {
-        depman.CachingEnv environment = CachingEnvRootValue((aa*)((nint)self + 12));
-        System.Collections.IDictionary values = DictionaryRootValue((ab*)((nint)self + 16));
+        depman.CachingEnv environment = CachingEnvRootValue((CachingEnvRoot*)((nint)self + 12));
+        System.Collections.IDictionary values = DictionaryRootValue((DictionaryRoot*)((nint)self + 16));
         if (values == null || environment.check_changed())
         {
             ActionChainReset(self);
             environment.set_needs_check(false);
-            values = ActionRootGet((z*)((nint)self + 8)).Invoke(new depman.DepTrackingEnv(environment, self));
-            DictionaryRootAssign((ab*)((nint)self + 16), values);
+            values = ActionRootGet((ActionRoot*)((nint)self + 8)).Invoke(new depman.DepTrackingEnv(environment, self));
+            DictionaryRootAssign((DictionaryRoot*)((nint)self + 16), values);
             depman.Action next = values?["%result"] as depman.Action;
             if (next != null)
             {
@@ -111,9 +111,9 @@ internal partial class Module1
         StringCtor(result, &nothing);
         for (depman.ActionChain* link = self; link != null; link = (depman.ActionChain*)(*(int*)((nint)link + 24)))
         {
-            System.Collections.IDictionary values = DictionaryRootValue((ab*)((nint)link + 16));
+            System.Collections.IDictionary values = DictionaryRootValue((DictionaryRoot*)((nint)link + 16));
             string names = values != null ? string.Join(",", new ArrayList(values.Keys).ToArray()) : "";
-            fixed (byte* text = Dalvorix.Global.utf8.GetBytes(" " + ActionChainDepth(link) + ":" + ActionRootGet((z*)((nint)link + 8)).GetType().Name + "(" + names + ")\0"))
+            fixed (byte* text = Dalvorix.Global.utf8.GetBytes(" " + ActionChainDepth(link) + ":" + ActionRootGet((ActionRoot*)((nint)link + 8)).GetType().Name + "(" + names + ")\0"))
             {
                 StringAppend(result, (sbyte*)text);
             }
@@ -134,7 +134,7 @@ internal partial class Module1
         Hashtable visited = new Hashtable();
         foreach (string name in defs)
         {
-            System.Collections.IDictionary definers = NameEntry(DictionaryRootValue((ab*)manager), name);
+            System.Collections.IDictionary definers = NameEntry(DictionaryRootValue((DictionaryRoot*)manager), name);
             if (add)
             {
                 definers[*(int*)((nint)self + 12)] = true;
@@ -153,7 +153,7 @@ internal partial class Module1
         while (pending.Count != 0)
         {
             DictionaryEntry entry = (DictionaryEntry)pending.Dequeue();
-            foreach (int chain in new ArrayList(NameEntry(DictionaryRootValue((ab*)(manager + 4)), (string)entry.Key).Keys))
+            foreach (int chain in new ArrayList(NameEntry(DictionaryRootValue((DictionaryRoot*)(manager + 4)), (string)entry.Key).Keys))
             {
                 depman.PositionBase* reader = (depman.PositionBase*)(*(int*)((nint)chain + 4));
                 if (visited.Contains(chain) || !Less((al*)(int)entry.Value, (al*)reader))
@@ -183,8 +183,8 @@ internal partial class Module1
 
     public unsafe static depman.Position* ConstructPosition(depman.Position* self, depman.DepManager* d, depman.Notify n, int h)
     {
-        NotifyRootCtor((hk*)((nint)self + 8));
-        EnvironmentRootCtor((hl*)((nint)self + 24));
+        NotifyRootCtor((NotifyRoot*)((nint)self + 8));
+        EnvironmentRootCtor((EnvironmentRoot*)((nint)self + 24));
         PositionInit((depman.PositionBase*)self, d, n, self, h);
         return self;
     }

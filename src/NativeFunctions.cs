@@ -428,7 +428,7 @@ internal partial class Module1
     }
 
     [SpecialName]
-    public unsafe static z* ActionRootCtor(z* self, depman.Action t)
+    public unsafe static ActionRoot* ActionRootCtor(ActionRoot* self, depman.Action t)
     {
         GCHandle handle = GCHandle.Alloc((object)t);
         IntPtr pointer = (IntPtr)handle;
@@ -436,21 +436,21 @@ internal partial class Module1
         return self;
     }
 
-    public unsafe static void ActionRootDtor(z* self)
+    public unsafe static void ActionRootDtor(ActionRoot* self)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
         handle.Free();
         *(int*)self = 0;
     }
 
-    public unsafe static depman.Action ActionRootGet(z* self)
+    public unsafe static depman.Action ActionRootGet(ActionRoot* self)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
         return (depman.Action)handle.Target;
     }
 
     [SpecialName]
-    public unsafe static aa* CachingEnvRootCtor(aa* self, depman.CachingEnv t)
+    public unsafe static CachingEnvRoot* CachingEnvRootCtor(CachingEnvRoot* self, depman.CachingEnv t)
     {
         GCHandle handle = GCHandle.Alloc((object)t);
         IntPtr pointer = (IntPtr)handle;
@@ -458,27 +458,27 @@ internal partial class Module1
         return self;
     }
 
-    public unsafe static void CachingEnvRootDtor(aa* self)
+    public unsafe static void CachingEnvRootDtor(CachingEnvRoot* self)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
         handle.Free();
         *(int*)self = 0;
     }
 
-    public unsafe static depman.CachingEnv CachingEnvRootArrow(aa* self)
+    public unsafe static depman.CachingEnv CachingEnvRootArrow(CachingEnvRoot* self)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
         return (depman.CachingEnv)handle.Target;
     }
 
-    public unsafe static depman.CachingEnv CachingEnvRootValue(aa* self)
+    public unsafe static depman.CachingEnv CachingEnvRootValue(CachingEnvRoot* self)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
         return (depman.CachingEnv)handle.Target;
     }
 
     [SpecialName]
-    public unsafe static ab* DictionaryRootCtor(ab* self, System.Collections.IDictionary t)
+    public unsafe static DictionaryRoot* DictionaryRootCtor(DictionaryRoot* self, System.Collections.IDictionary t)
     {
         GCHandle handle = GCHandle.Alloc((object)t);
         IntPtr pointer = (IntPtr)handle;
@@ -486,27 +486,27 @@ internal partial class Module1
         return self;
     }
 
-    public unsafe static void DictionaryRootDtor(ab* self)
+    public unsafe static void DictionaryRootDtor(DictionaryRoot* self)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
         handle.Free();
         *(int*)self = 0;
     }
 
-    public unsafe static ab* DictionaryRootAssign(ab* self, System.Collections.IDictionary t)
+    public unsafe static DictionaryRoot* DictionaryRootAssign(DictionaryRoot* self, System.Collections.IDictionary t)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
         handle.Target = t;
         return self;
     }
 
-    public unsafe static System.Collections.IDictionary DictionaryRootArrow(ab* self)
+    public unsafe static System.Collections.IDictionary DictionaryRootArrow(DictionaryRoot* self)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
         return (System.Collections.IDictionary)handle.Target;
     }
 
-    public unsafe static System.Collections.IDictionary DictionaryRootValue(ab* self)
+    public unsafe static System.Collections.IDictionary DictionaryRootValue(DictionaryRoot* self)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
         return (System.Collections.IDictionary)handle.Target;
@@ -773,7 +773,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    public unsafe static bool Less(cc* comparer, depman.Position* left, depman.Position* right)
+    public unsafe static bool Less(PositionLess* comparer, depman.Position* left, depman.Position* right)
     {
         return *(double*)((nint)left + 48) < *(double*)((nint)right + 48);
     }
@@ -1167,7 +1167,7 @@ internal partial class Module1
     }
 
     [SpecialName]
-    public unsafe static std.cv* BaseInit(std.cv* self, cc* _Parg, std.cb* _Al)
+    public unsafe static std.cv* BaseInit(std.cv* self, PositionLess* _Parg, std.cb* _Al)
     {
         return self;
     }
@@ -1247,7 +1247,7 @@ internal partial class Module1
     }
 
     [SpecialName]
-    public unsafe static std.cy* BaseInit(std.cy* self, cc* _Parg, std.ch* _Al)
+    public unsafe static std.cy* BaseInit(std.cy* self, PositionLess* _Parg, std.ch* _Al)
     {
         return self;
     }
@@ -1545,7 +1545,7 @@ internal partial class Module1
     }
 
     [SpecialName]
-    public unsafe static std.dh* BaseInit(std.dh* self, cc* _Parg, std.cb* _Al)
+    public unsafe static std.dh* BaseInit(std.dh* self, PositionLess* _Parg, std.cb* _Al)
     {
         return self;
     }
@@ -1600,7 +1600,7 @@ internal partial class Module1
     }
 
     [SpecialName]
-    public unsafe static std.di* BaseInit(std.di* self, cc* _Parg, std.ch* _Al)
+    public unsafe static std.di* BaseInit(std.di* self, PositionLess* _Parg, std.ch* _Al)
     {
         return self;
     }
@@ -1749,7 +1749,7 @@ internal partial class Module1
     }
 
     [SpecialName]
-    public unsafe static std.cd* BaseInit(std.cd* self, cc* _Parg, std.cb* _Al)
+    public unsafe static std.cd* BaseInit(std.cd* self, PositionLess* _Parg, std.cb* _Al)
     {
         return self;
     }
@@ -1791,7 +1791,7 @@ internal partial class Module1
     }
 
     [SpecialName]
-    public unsafe static std.cj* BaseInit(std.cj* self, cc* _Parg, std.ch* _Al)
+    public unsafe static std.cj* BaseInit(std.cj* self, PositionLess* _Parg, std.ch* _Al)
     {
         return self;
     }
@@ -1895,13 +1895,13 @@ internal partial class Module1
     }
 
     [SpecialName]
-    public unsafe static std.dq* BaseInit(std.dq* self, cc _Parg)
+    public unsafe static std.dq* BaseInit(std.dq* self, PositionLess _Parg)
     {
         return self;
     }
 
     [SpecialName]
-    public unsafe static std.dr* BaseInit(std.dr* self, cc _Parg)
+    public unsafe static std.dr* BaseInit(std.dr* self, PositionLess _Parg)
     {
         return self;
     }
@@ -2516,7 +2516,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    public unsafe static bool Less(ei* comparer, depman.Position** left, depman.Position** right)
+    public unsafe static bool Less(PointerLess* comparer, depman.Position** left, depman.Position** right)
     {
         return *(int*)left < *(int*)right;
     }
@@ -2698,7 +2698,7 @@ internal partial class Module1
     }
 
     [SpecialName]
-    public unsafe static std.et* BaseInit(std.et* self, ei* _Parg, std.eh* _Al)
+    public unsafe static std.et* BaseInit(std.et* self, PointerLess* _Parg, std.eh* _Al)
     {
         return self;
     }
@@ -2878,7 +2878,7 @@ internal partial class Module1
     }
 
     [SpecialName]
-    public unsafe static std.ex* BaseInit(std.ex* self, ei* _Parg, std.eh* _Al)
+    public unsafe static std.ex* BaseInit(std.ex* self, PointerLess* _Parg, std.eh* _Al)
     {
         return self;
     }
@@ -2950,7 +2950,7 @@ internal partial class Module1
     }
 
     [SpecialName]
-    public unsafe static std.eo* BaseInit(std.eo* self, ei* _Parg, std.eh* _Al)
+    public unsafe static std.eo* BaseInit(std.eo* self, PointerLess* _Parg, std.eh* _Al)
     {
         return self;
     }
@@ -2980,7 +2980,7 @@ internal partial class Module1
     }
 
     [SpecialName]
-    public unsafe static std.ez* BaseInit(std.ez* self, ei _Parg)
+    public unsafe static std.ez* BaseInit(std.ez* self, PointerLess _Parg)
     {
         return self;
     }
@@ -3086,7 +3086,7 @@ internal partial class Module1
     }
 
     [SpecialName]
-    public unsafe static am* RangeInit(am* self, sbyte* first, sbyte* last)
+    public unsafe static CharRange* RangeInit(CharRange* self, sbyte* first, sbyte* last)
     {
         *(int*)self = (int)first;
         *(int*)((nint)self + 4) = (int)last;
@@ -3098,12 +3098,12 @@ internal partial class Module1
         return (sbyte*)(*(int*)self);
     }
 
-    public unsafe static sbyte* RangeBegin(am* self)
+    public unsafe static sbyte* RangeBegin(CharRange* self)
     {
         return (sbyte*)(*(int*)self);
     }
 
-    public unsafe static uint RangeLength(am* self)
+    public unsafe static uint RangeLength(CharRange* self)
     {
         return (uint)(*(int*)((nint)self + 4) - *(int*)self);
     }
@@ -3261,7 +3261,7 @@ internal partial class Module1
     {
         if (*(byte*)((nint)self + 32) != 0)
         {
-            hk* notifyRoot = (hk*)((nint)self + 8);
+            NotifyRoot* notifyRoot = (NotifyRoot*)((nint)self + 8);
             GCHandle notifyHandle = (GCHandle)new IntPtr(*(int*)notifyRoot);
             if (notifyHandle.Target != null && *(int*)((nint)self + 28) == 0)
             {
@@ -3277,7 +3277,7 @@ internal partial class Module1
         *(int*)((nint)self + 28) = *(int*)((nint)self + 28) - 1;
         if (*(byte*)((nint)self + 32) != 0)
         {
-            hk* notifyRoot = (hk*)((nint)self + 8);
+            NotifyRoot* notifyRoot = (NotifyRoot*)((nint)self + 8);
             GCHandle notifyHandle = (GCHandle)new IntPtr(*(int*)notifyRoot);
             if (notifyHandle.Target != null && *(int*)((nint)self + 28) == 0)
             {
@@ -3328,47 +3328,47 @@ internal partial class Module1
         *(sbyte*)((nint)self + 33) = 0;
     }
 
-    public unsafe static void NotifyRootDtor(hk* self)
+    public unsafe static void NotifyRootDtor(NotifyRoot* self)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
         handle.Free();
         *(int*)self = 0;
     }
 
-    public unsafe static hk* NotifyRootAssign(hk* self, depman.Notify t)
+    public unsafe static NotifyRoot* NotifyRootAssign(NotifyRoot* self, depman.Notify t)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
         handle.Target = t;
         return self;
     }
 
-    public unsafe static depman.Notify NotifyRootArrow(hk* self)
+    public unsafe static depman.Notify NotifyRootArrow(NotifyRoot* self)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
         return (depman.Notify)handle.Target;
     }
 
-    public unsafe static depman.Notify NotifyRootValue(hk* self)
+    public unsafe static depman.Notify NotifyRootValue(NotifyRoot* self)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
         return (depman.Notify)handle.Target;
     }
 
-    public unsafe static void EnvironmentRootDtor(hl* self)
+    public unsafe static void EnvironmentRootDtor(EnvironmentRoot* self)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
         handle.Free();
         *(int*)self = 0;
     }
 
-    public unsafe static hl* EnvironmentRootAssign(hl* self, depman.Environment t)
+    public unsafe static EnvironmentRoot* EnvironmentRootAssign(EnvironmentRoot* self, depman.Environment t)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
         handle.Target = t;
         return self;
     }
 
-    public unsafe static depman.Environment EnvironmentRootGet(hl* self)
+    public unsafe static depman.Environment EnvironmentRootGet(EnvironmentRoot* self)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
         return (depman.Environment)handle.Target;
@@ -3380,7 +3380,7 @@ internal partial class Module1
     }
 
     [SpecialName]
-    public unsafe static hk* NotifyRootCtor(hk* self)
+    public unsafe static NotifyRoot* NotifyRootCtor(NotifyRoot* self)
     {
         GCHandle handle = GCHandle.Alloc((object)null);
         IntPtr pointer = (IntPtr)handle;
@@ -3389,7 +3389,7 @@ internal partial class Module1
     }
 
     [SpecialName]
-    public unsafe static hl* EnvironmentRootCtor(hl* self)
+    public unsafe static EnvironmentRoot* EnvironmentRootCtor(EnvironmentRoot* self)
     {
         GCHandle handle = GCHandle.Alloc((object)null);
         IntPtr pointer = (IntPtr)handle;

@@ -3,14 +3,14 @@ global using ap = depman.PositionVector;
 
 using System.Runtime.InteropServices;
 
-internal struct z { }
-internal struct aa { }
-internal struct ab { }
-internal struct am { }
-internal struct cc { }
-internal struct ei { }
-internal struct hk { }
-internal struct hl { }
+internal struct ActionRoot { }
+internal struct CachingEnvRoot { }
+internal struct DictionaryRoot { }
+internal struct CharRange { }
+internal struct PositionLess { }
+internal struct PointerLess { }
+internal struct NotifyRoot { }
+internal struct EnvironmentRoot { }
 internal struct exception { }
 internal struct bad_cast { }
 internal struct _s__ThrowInfo { }

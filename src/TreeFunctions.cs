@@ -215,25 +215,25 @@ internal partial class Module1
     public unsafe static std.cd._Node* LowerBoundNode(std.bl* self, depman.Position** _Keyval)
     {
         depman.Position* key = (depman.Position*)(*(int*)_Keyval);
-        return (std.cd._Node*)TreeBound(self, 17, node => !Less((cc*)self, (depman.Position*)(*(int*)NodeKey((std.cd._Node*)node)), key));
+        return (std.cd._Node*)TreeBound(self, 17, node => !Less((PositionLess*)self, (depman.Position*)(*(int*)NodeKey((std.cd._Node*)node)), key));
     }
 
     public unsafe static std.cd._Node* UpperBoundNode(std.bl* self, depman.Position** _Keyval)
     {
         depman.Position* key = (depman.Position*)(*(int*)_Keyval);
-        return (std.cd._Node*)TreeBound(self, 17, node => Less((cc*)self, key, (depman.Position*)(*(int*)NodeKey((std.cd._Node*)node))));
+        return (std.cd._Node*)TreeBound(self, 17, node => Less((PositionLess*)self, key, (depman.Position*)(*(int*)NodeKey((std.cd._Node*)node))));
     }
 
     public unsafe static std.cj._Node* LowerBoundNode(std.bp* self, depman.Position** _Keyval)
     {
         depman.Position* key = (depman.Position*)(*(int*)_Keyval);
-        return (std.cj._Node*)TreeBound(self, 21, node => !Less((cc*)self, (depman.Position*)(*(int*)NodeKey((std.cj._Node*)node)), key));
+        return (std.cj._Node*)TreeBound(self, 21, node => !Less((PositionLess*)self, (depman.Position*)(*(int*)NodeKey((std.cj._Node*)node)), key));
     }
 
     public unsafe static std.cj._Node* UpperBoundNode(std.bp* self, depman.Position** _Keyval)
     {
         depman.Position* key = (depman.Position*)(*(int*)_Keyval);
-        return (std.cj._Node*)TreeBound(self, 21, node => Less((cc*)self, key, (depman.Position*)(*(int*)NodeKey((std.cj._Node*)node))));
+        return (std.cj._Node*)TreeBound(self, 21, node => Less((PositionLess*)self, key, (depman.Position*)(*(int*)NodeKey((std.cj._Node*)node))));
     }
 
     public unsafe static std.af._Node* LowerBoundNode(std.ad* self, std.l* _Keyval)

@@ -61,8 +61,8 @@ public void Remove(int h)
     Module1.EraseNode(m_node_to_pos, *(int*)&handleWhere);
     Module1.LowerBound((std.dz*)m_pos_to_node, &positionWhere, &p);
     Module1.EraseNode(m_pos_to_node, *(int*)&positionWhere);
-    Module1.NotifyRootDtor((hk*)((nint)p + 8));
-    Module1.EnvironmentRootDtor((hl*)((nint)p + 24));
+    Module1.NotifyRootDtor((NotifyRoot*)((nint)p + 8));
+    Module1.EnvironmentRootDtor((EnvironmentRoot*)((nint)p + 24));
     Module1.delete(p);
     }
 }
