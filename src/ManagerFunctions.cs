@@ -37,8 +37,8 @@ internal partial class Module1
         foreach (int definer in NameEntry(DictionaryRootValue((DictionaryRoot*)self), name).Keys)
         {
             depman.Position* candidate = (depman.Position*)definer;
-            bool resolves = mode == depman.ResolveMode.AT ? candidate == p : Less((al*)candidate, (al*)p) || (mode == depman.ResolveMode.AT_OR_BEFORE && candidate == p);
-            if (resolves && (found == null || Less((al*)found, (al*)candidate)))
+            bool resolves = mode == depman.ResolveMode.AT ? candidate == p : Less((depman.PositionNode*)candidate, (depman.PositionNode*)p) || (mode == depman.ResolveMode.AT_OR_BEFORE && candidate == p);
+            if (resolves && (found == null || Less((depman.PositionNode*)found, (depman.PositionNode*)candidate)))
             {
                 found = candidate;
             }
@@ -156,7 +156,7 @@ internal partial class Module1
             foreach (int chain in new ArrayList(NameEntry(DictionaryRootValue((DictionaryRoot*)(manager + 4)), (string)entry.Key).Keys))
             {
                 depman.PositionBase* reader = (depman.PositionBase*)(*(int*)((nint)chain + 4));
-                if (visited.Contains(chain) || !Less((al*)(int)entry.Value, (al*)reader))
+                if (visited.Contains(chain) || !Less((depman.PositionNode*)(int)entry.Value, (depman.PositionNode*)reader))
                 {
                     continue;
                 }
@@ -178,7 +178,7 @@ internal partial class Module1
 
     public unsafe static depman.Position* NextPosition(depman.Position* p)
     {
-        return (depman.Position*)Next((al*)p);
+        return (depman.Position*)Next((depman.PositionNode*)p);
     }
 
     public unsafe static depman.Position* ConstructPosition(depman.Position* self, depman.DepManager* d, depman.Notify n, int h)
@@ -189,7 +189,7 @@ internal partial class Module1
         return self;
     }
 
-    static unsafe void InsertBetween(al* node, ap* list, al* previous, al* next)
+    static unsafe void InsertBetween(depman.PositionNode* node, depman.PositionVector* list, depman.PositionNode* previous, depman.PositionNode* next)
     {
         *(int*)((nint)node + 40) = (int)previous;
         *(int*)((nint)node + 44) = (int)next;
@@ -207,7 +207,7 @@ internal partial class Module1
         if ((previous != null && !Less(previous, node)) || (next != null && !Less(node, next)))
         {
             double order = 0.0;
-            for (al* item = First(list); item != null; item = Next(item))
+            for (depman.PositionNode* item = First(list); item != null; item = Next(item))
             {
                 *(double*)((nint)item + 48) = order;
                 order = order + 1.0;
@@ -215,12 +215,12 @@ internal partial class Module1
         }
     }
 
-    public unsafe static void InsertAfter(al* node, ap* list, al* after)
+    public unsafe static void InsertAfter(depman.PositionNode* node, depman.PositionVector* list, depman.PositionNode* after)
     {
         InsertBetween(node, list, after, after != null ? Next(after) : First(list));
     }
 
-    public unsafe static void InsertBefore(al* node, ap* list, al* before)
+    public unsafe static void InsertBefore(depman.PositionNode* node, depman.PositionVector* list, depman.PositionNode* before)
     {
         InsertBetween(node, list, before != null ? Previous(before) : Last(list), before);
     }

@@ -1913,7 +1913,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    public unsafe static bool Less(al* a, al* m)
+    public unsafe static bool Less(depman.PositionNode* a, depman.PositionNode* m)
     {
         return *(double*)((nint)a + 48) < *(double*)((nint)m + 48);
     }
@@ -2422,25 +2422,25 @@ internal partial class Module1
         return (void*)self;
     }
 
-    public unsafe static al* First(ap* list)
+    public unsafe static depman.PositionNode* First(depman.PositionVector* list)
     {
-        return (al*)(*(int*)((nint)list + 4));
+        return (depman.PositionNode*)(*(int*)((nint)list + 4));
     }
 
-    public unsafe static al* Last(ap* list)
+    public unsafe static depman.PositionNode* Last(depman.PositionVector* list)
     {
-        return (al*)(*(int*)((nint)list + 8));
+        return (depman.PositionNode*)(*(int*)((nint)list + 8));
     }
 
-    public unsafe static uint Count(ap* list)
+    public unsafe static uint Count(depman.PositionVector* list)
     {
         uint count = 0u;
-        al* current = (al*)(*(int*)((nint)list + 4));
+        depman.PositionNode* current = (depman.PositionNode*)(*(int*)((nint)list + 4));
         if (current != null)
         {
             do
             {
-                current = (al*)(*(int*)((nint)current + 44));
+                current = (depman.PositionNode*)(*(int*)((nint)current + 44));
                 count = count + 1u;
             } while (current != null);
         }
@@ -2470,9 +2470,9 @@ internal partial class Module1
         return (std.ef*)(*(int*)self + 12);
     }
 
-    public unsafe static al* Next(al* item)
+    public unsafe static depman.PositionNode* Next(depman.PositionNode* item)
     {
-        return (al*)(*(int*)((nint)item + 44));
+        return (depman.PositionNode*)(*(int*)((nint)item + 44));
     }
 
     public unsafe static int* NodeKey(std.em._Node* _Pnode)
@@ -3374,9 +3374,9 @@ internal partial class Module1
         return (depman.Environment)handle.Target;
     }
 
-    public unsafe static al* Previous(al* item)
+    public unsafe static depman.PositionNode* Previous(depman.PositionNode* item)
     {
-        return (al*)(*(int*)((nint)item + 40));
+        return (depman.PositionNode*)(*(int*)((nint)item + 40));
     }
 
     [SpecialName]

@@ -1,6 +1,3 @@
-global using al = depman.PositionNode;
-global using ap = depman.PositionVector;
-
 using System.Runtime.InteropServices;
 
 internal struct ActionRoot { }
