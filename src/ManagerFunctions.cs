@@ -105,7 +105,7 @@ internal partial class Module1
         return values;
     }
 
-    public unsafe static std.j* ActionChainDescribe(depman.ActionChain* self, std.j* result)
+    public unsafe static std.String* ActionChainDescribe(depman.ActionChain* self, std.String* result)
     {
         sbyte nothing = 0;
         StringCtor(result, &nothing);

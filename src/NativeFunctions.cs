@@ -10,22 +10,22 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SpecialName]
-    public unsafe static extern std.j* StringCtor(std.j* p0);
+    public unsafe static extern std.String* StringCtor(std.String* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SpecialName]
-    public unsafe static extern std.j* StringCtor(std.j* p0, sbyte* p1, uint p2);
+    public unsafe static extern std.String* StringCtor(std.String* p0, sbyte* p1, uint p2);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     public unsafe static extern void ExceptionDtor(exception* p0);
     [DllImport("cxxruntime")]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe static extern void StringDtor(std.j* p0);
+    public unsafe static extern void StringDtor(std.String* p0);
     [DllImport("cxxruntime")]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe static extern sbyte* StringCStr(std.j* p0);
+    public unsafe static extern sbyte* StringCStr(std.String* p0);
     [DllImport("cxxruntime")]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -36,19 +36,19 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SpecialName]
-    public unsafe static extern std.j* StringCtor(std.j* p0, std.j* p1);
+    public unsafe static extern std.String* StringCtor(std.String* p0, std.String* p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SpecialName]
     public unsafe static extern exception* ExceptionCtor(exception* p0, exception* p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe static extern std.j* StringAppend(std.j* p0, std.j* p1);
+    public unsafe static extern std.String* StringAppend(std.String* p0, std.String* p1);
     [DllImport("cxxruntime")]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SpecialName]
-    public unsafe static extern std.j* StringCtor(std.j* p0, sbyte* p1);
+    public unsafe static extern std.String* StringCtor(std.String* p0, sbyte* p1);
     [DllImport("cxxruntime")]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -59,15 +59,15 @@ internal partial class Module1
     public unsafe static extern exception* ExceptionCtor(exception* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe static extern void WStringDtor(std.l* p0);
+    public unsafe static extern void WStringDtor(std.WString* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SpecialName]
-    public unsafe static extern std.l* WStringCtor(std.l* p0, std.l* p1);
+    public unsafe static extern std.WString* WStringCtor(std.WString* p0, std.WString* p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [return: MarshalAs(UnmanagedType.U1)]
-    public unsafe static extern bool WStringLess(std.l* p0, std.l* p1);
+    public unsafe static extern bool WStringLess(std.WString* p0, std.WString* p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     public unsafe static extern void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
@@ -92,19 +92,19 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SpecialName]
-    public unsafe static extern std.l* WStringCtor(std.l* p0, char* p1);
+    public unsafe static extern std.WString* WStringCtor(std.WString* p0, char* p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe static extern char* WStringCStr(std.l* p0);
+    public unsafe static extern char* WStringCStr(std.WString* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     public unsafe static extern void* __RTDynamicCast(void* p0, int p1, void* p2, void* p3, int p4);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe static extern std.j.const_iterator* StringBegin(std.j* p0, std.j.const_iterator* p1);
+    public unsafe static extern std.String.const_iterator* StringBegin(std.String* p0, std.String.const_iterator* p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe static extern std.j.const_iterator* StringEnd(std.j* p0, std.j.const_iterator* p1);
+    public unsafe static extern std.String.const_iterator* StringEnd(std.String* p0, std.String.const_iterator* p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     public unsafe static extern void DestroyAttachment(Attachment* p0);
@@ -158,27 +158,27 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SpecialName]
-    public unsafe static extern std.j* StringCtor(std.j* p0, uint p1, sbyte p2);
+    public unsafe static extern std.String* StringCtor(std.String* p0, uint p1, sbyte p2);
     [DllImport("cxxruntime")]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe static extern std.j* StringAppend(std.j* p0, sbyte* p1);
+    public unsafe static extern std.String* StringAppend(std.String* p0, sbyte* p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe static extern std.j* StringAppend(std.j* p0, sbyte p1);
+    public unsafe static extern std.String* StringAppend(std.String* p0, sbyte p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe static extern std.l* WStringAppend(std.l* p0, std.l* p1);
+    public unsafe static extern std.WString* WStringAppend(std.WString* p0, std.WString* p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SpecialName]
-    public unsafe static extern std.l* WStringCtor(std.l* p0, uint p1, char p2);
+    public unsafe static extern std.WString* WStringCtor(std.WString* p0, uint p1, char p2);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe static extern std.l* WStringAppend(std.l* p0, char* p1);
+    public unsafe static extern std.WString* WStringAppend(std.WString* p0, char* p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe static extern std.l* WStringAppend(std.l* p0, char p1);
+    public unsafe static extern std.WString* WStringAppend(std.WString* p0, char p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [return: MarshalAs(UnmanagedType.U1)]
@@ -224,7 +224,7 @@ internal partial class Module1
     public unsafe static extern int CharBufferSgetc(std.fq* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe static extern std.j* StringAppendChars(std.j* p0, uint p1, sbyte p2);
+    public unsafe static extern std.String* StringAppendChars(std.String* p0, uint p1, sbyte p2);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     public unsafe static extern sbyte CharTraitsToChar(int* p0);
@@ -245,13 +245,13 @@ internal partial class Module1
     [DllImport("cxxruntime")]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe static extern uint StringSize(std.j* p0);
+    public unsafe static extern uint StringSize(std.String* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     public unsafe static extern int IosWidth(std.ios_base* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe static extern std.j* StringErase(std.j* p0, uint p1, uint p2);
+    public unsafe static extern std.String* StringErase(std.String* p0, uint p1, uint p2);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     public unsafe static extern void LocaleDtor(std.locale* p0);
@@ -260,7 +260,7 @@ internal partial class Module1
     public unsafe static extern std.locale* IosGetLocale(std.ios_base* p0, std.locale* p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe static extern uint StringLength(std.j* p0);
+    public unsafe static extern uint StringLength(std.String* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     public unsafe static extern int CharBufferPubsync(std.fq* p0);
@@ -269,7 +269,7 @@ internal partial class Module1
     public unsafe static extern int CharTraitsLength(sbyte* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe static extern sbyte* StringAt(std.j* p0, uint p1);
+    public unsafe static extern sbyte* StringAt(std.String* p0, uint p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     public unsafe static extern sbyte CharIosFill(std.gd* p0);
@@ -287,7 +287,7 @@ internal partial class Module1
     public unsafe static extern ushort WideBufferSgetc(std.fs* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe static extern std.l* WStringAppendChars(std.l* p0, uint p1, char p2);
+    public unsafe static extern std.WString* WStringAppendChars(std.WString* p0, uint p1, char p2);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [return: MarshalAs(UnmanagedType.U2)]
@@ -308,13 +308,13 @@ internal partial class Module1
     public unsafe static extern ushort WideBufferSnextc(std.fs* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe static extern uint WStringSize(std.l* p0);
+    public unsafe static extern uint WStringSize(std.WString* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe static extern std.l* WStringErase(std.l* p0, uint p1, uint p2);
+    public unsafe static extern std.WString* WStringErase(std.WString* p0, uint p1, uint p2);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe static extern uint WStringLength(std.l* p0);
+    public unsafe static extern uint WStringLength(std.WString* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     public unsafe static extern ushort WideBufferPubsync(std.fs* p0);
@@ -323,7 +323,7 @@ internal partial class Module1
     public unsafe static extern ushort WideTraitsToInt(char* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public unsafe static extern char* WStringAt(std.l* p0, uint p1);
+    public unsafe static extern char* WStringAt(std.WString* p0, uint p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [return: MarshalAs(UnmanagedType.U2)]
@@ -514,7 +514,7 @@ internal partial class Module1
 
     public unsafe static sbyte* LogicErrorWhat(std.logic_error* self)
     {
-        return StringCStr((std.j*)((nint)self + 12));
+        return StringCStr((std.String*)((nint)self + 12));
     }
 
     [SpecialName]
@@ -563,7 +563,7 @@ internal partial class Module1
 
     public unsafe static void ValueDtor(std.bq* self)
     {
-        WStringDtor((std.l*)self);
+        WStringDtor((std.WString*)self);
     }
 
     public unsafe static void DepManagerUpdatePosition(depman.DepManager* self, depman.Position* position)
@@ -698,17 +698,17 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    public unsafe static bool Less(std.bw* self, std.l* _Left, std.l* _Right)
+    public unsafe static bool Less(std.bw* self, std.WString* _Left, std.WString* _Right)
     {
         return WStringLess(_Left, _Right);
     }
 
-    public unsafe static std.l* NodeKey(std.ai._Node* _Pnode)
+    public unsafe static std.WString* NodeKey(std.ai._Node* _Pnode)
     {
-        return (std.l*)((nint)_Pnode + 12);
+        return (std.WString*)((nint)_Pnode + 12);
     }
 
-    public unsafe static std.ae.iterator* LowerBound(std.ae* self, std.ae.iterator* result, std.l* _Keyval)
+    public unsafe static std.ae.iterator* LowerBound(std.ae* self, std.ae.iterator* result, std.WString* _Keyval)
     {
         *(int*)result = (int)LowerBoundNode(self, _Keyval);
         return result;
@@ -1051,13 +1051,13 @@ internal partial class Module1
         return result;
     }
 
-    public unsafe static std.ad.iterator* LowerBound(std.ad* self, std.ad.iterator* result, std.l* _Keyval)
+    public unsafe static std.ad.iterator* LowerBound(std.ad* self, std.ad.iterator* result, std.WString* _Keyval)
     {
         *(int*)result = (int)LowerBoundNode(self, _Keyval);
         return result;
     }
 
-    public unsafe static std.ad.iterator* UpperBound(std.ad* self, std.ad.iterator* result, std.l* _Keyval)
+    public unsafe static std.ad.iterator* UpperBound(std.ad* self, std.ad.iterator* result, std.WString* _Keyval)
     {
         *(int*)result = (int)UpperBoundNode(self, _Keyval);
         return result;
@@ -1104,7 +1104,7 @@ internal partial class Module1
         return (std.ao*)((nint)_Pnode + 12);
     }
 
-    public unsafe static std.ae.iterator* UpperBound(std.ae* self, std.ae.iterator* result, std.l* _Keyval)
+    public unsafe static std.ae.iterator* UpperBound(std.ae* self, std.ae.iterator* result, std.WString* _Keyval)
     {
         *(int*)result = (int)UpperBoundNode(self, _Keyval);
         return result;
@@ -1116,9 +1116,9 @@ internal partial class Module1
         return self;
     }
 
-    public unsafe static std.l* ExtractKey(std.ao* _Val)
+    public unsafe static std.WString* ExtractKey(std.ao* _Val)
     {
-        return (std.l*)_Val;
+        return (std.WString*)_Val;
     }
 
     [SpecialName]
@@ -1700,9 +1700,9 @@ internal partial class Module1
         return self;
     }
 
-    public unsafe static std.l* NodeKey(std.af._Node* _Pnode)
+    public unsafe static std.WString* NodeKey(std.af._Node* _Pnode)
     {
-        return (std.l*)((nint)_Pnode + 12);
+        return (std.WString*)((nint)_Pnode + 12);
     }
 
     public unsafe static std.af._Node** RootNodeConst(std.ad* self)
@@ -1883,9 +1883,9 @@ internal partial class Module1
         return self;
     }
 
-    public unsafe static std.l* ExtractKey(std.an* _Val)
+    public unsafe static std.WString* ExtractKey(std.an* _Val)
     {
-        return (std.l*)_Val;
+        return (std.WString*)_Val;
     }
 
     [SpecialName]
@@ -1924,13 +1924,13 @@ internal partial class Module1
         return *(int*)_Left != *(int*)_Right;
     }
 
-    public unsafe static std.bm* StoreInMap(std.bm* v, std.l* k, std.g* m)
+    public unsafe static std.bm* StoreInMap(std.bm* v, std.WString* k, std.g* m)
     {
         *(int*)FindOrInsert(m, k) = (int)v;
         return v;
     }
 
-    public unsafe static std.bo* StoreInMap(std.bo* v, std.l* k, std.i* m)
+    public unsafe static std.bo* StoreInMap(std.bo* v, std.WString* k, std.i* m)
     {
         *(int*)FindOrInsert(m, k) = (int)v;
         return v;
@@ -2215,22 +2215,22 @@ internal partial class Module1
 
     public unsafe static void NodeDtor(std.af._Node* self)
     {
-        WStringDtor((std.l*)((nint)self + 12));
+        WStringDtor((std.WString*)((nint)self + 12));
     }
 
     public unsafe static void NodeDtor(std.ai._Node* self)
     {
-        WStringDtor((std.l*)((nint)self + 12));
+        WStringDtor((std.WString*)((nint)self + 12));
     }
 
     public unsafe static void PairDtor(std.an* self)
     {
-        WStringDtor((std.l*)self);
+        WStringDtor((std.WString*)self);
     }
 
     public unsafe static void PairDtor(std.ao* self)
     {
-        WStringDtor((std.l*)self);
+        WStringDtor((std.WString*)self);
     }
 
     public unsafe static std.an* Deref(std.ad.iterator* self)
@@ -3093,7 +3093,7 @@ internal partial class Module1
         return self;
     }
 
-    public unsafe static sbyte* IteratorPointer(std.j.const_iterator* self)
+    public unsafe static sbyte* IteratorPointer(std.String.const_iterator* self)
     {
         return (sbyte*)(*(int*)self);
     }
@@ -3245,7 +3245,7 @@ internal partial class Module1
         return null;
     }
 
-    public unsafe static std.j* PositionDescribe(depman.PositionBase* self, std.j* result)
+    public unsafe static std.String* PositionDescribe(depman.PositionBase* self, std.String* result)
     {
         ActionChainDescribe((depman.ActionChain*)(*(int*)((nint)self + 20)), result);
         return result;

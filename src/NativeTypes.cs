@@ -41,11 +41,13 @@ namespace std
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 28)]
-    internal struct j
+    internal struct String
     {
         [StructLayout(LayoutKind.Sequential, Size = 4)]
         internal struct const_iterator { }
     }
+
+    internal struct WString { }
 
     internal struct ad
     {
@@ -197,7 +199,6 @@ namespace std
     internal struct ge { }
     internal struct gh { }
     internal struct i { }
-    internal struct l { }
     internal struct x { }
     internal struct y { }
 }

@@ -236,22 +236,22 @@ internal partial class Module1
         return (std.cj._Node*)TreeBound(self, 21, node => Less((PositionLess*)self, key, (depman.Position*)(*(int*)NodeKey((std.cj._Node*)node))));
     }
 
-    public unsafe static std.af._Node* LowerBoundNode(std.ad* self, std.l* _Keyval)
+    public unsafe static std.af._Node* LowerBoundNode(std.ad* self, std.WString* _Keyval)
     {
         return (std.af._Node*)TreeBound(self, 45, node => !WStringLess(NodeKey((std.af._Node*)node), _Keyval));
     }
 
-    public unsafe static std.af._Node* UpperBoundNode(std.ad* self, std.l* _Keyval)
+    public unsafe static std.af._Node* UpperBoundNode(std.ad* self, std.WString* _Keyval)
     {
         return (std.af._Node*)TreeBound(self, 45, node => WStringLess(_Keyval, NodeKey((std.af._Node*)node)));
     }
 
-    public unsafe static std.ai._Node* LowerBoundNode(std.ae* self, std.l* _Keyval)
+    public unsafe static std.ai._Node* LowerBoundNode(std.ae* self, std.WString* _Keyval)
     {
         return (std.ai._Node*)TreeBound(self, 45, node => !WStringLess(NodeKey((std.ai._Node*)node), _Keyval));
     }
 
-    public unsafe static std.ai._Node* UpperBoundNode(std.ae* self, std.l* _Keyval)
+    public unsafe static std.ai._Node* UpperBoundNode(std.ae* self, std.WString* _Keyval)
     {
         return (std.ai._Node*)TreeBound(self, 45, node => WStringLess(_Keyval, NodeKey((std.ai._Node*)node)));
     }
@@ -428,12 +428,12 @@ internal partial class Module1
         delete((void*)(*(int*)((nint)self + 4)));
     }
 
-    static unsafe int MapSlot(void* self, int where, std.l* _Keyval)
+    static unsafe int MapSlot(void* self, int where, std.WString* _Keyval)
     {
-        if (where == *(int*)((nint)self + 4) || WStringLess(_Keyval, (std.l*)((nint)where + 12)))
+        if (where == *(int*)((nint)self + 4) || WStringLess(_Keyval, (std.WString*)((nint)where + 12)))
         {
             int node = (int)@new(48u);
-            WStringCtor((std.l*)((nint)node + 12), _Keyval);
+            WStringCtor((std.WString*)((nint)node + 12), _Keyval);
             *(int*)((nint)node + 40) = 0;
             LinkNode(self, where, node, 45);
             where = node;
@@ -442,12 +442,12 @@ internal partial class Module1
         return where + 40;
     }
 
-    public unsafe static std.bm** FindOrInsert(std.g* self, std.l* _Keyval)
+    public unsafe static std.bm** FindOrInsert(std.g* self, std.WString* _Keyval)
     {
         return (std.bm**)MapSlot(self, (int)LowerBoundNode((std.ad*)self, _Keyval), _Keyval);
     }
 
-    public unsafe static std.bo** FindOrInsert(std.i* self, std.l* _Keyval)
+    public unsafe static std.bo** FindOrInsert(std.i* self, std.WString* _Keyval)
     {
         return (std.bo**)MapSlot(self, (int)LowerBoundNode((std.ae*)self, _Keyval), _Keyval);
     }
@@ -455,7 +455,7 @@ internal partial class Module1
     [SpecialName]
     public unsafe static std.bq* ValueCtor(std.bq* self, std.bq* _Right)
     {
-        WStringCtor((std.l*)self, (std.l*)_Right);
+        WStringCtor((std.WString*)self, (std.WString*)_Right);
         *(int*)((nint)self + 28) = *(int*)((nint)_Right + 28);
         return self;
     }

@@ -116,7 +116,7 @@ public void DumpNodes(string filename)
     {
 	for(PositionNode * n = Module1.First(m_nodes); n != null; n = Module1.Next(n))
 	{
-	    std.j text;
+	    std.String text;
 	    Module1.PositionDescribe((PositionBase*)n, &text);
 	    writer.WriteLine(*(int*)((nint)n + 16) + new string(Module1.StringCStr(&text), 0, (int)Module1.StringSize(&text), Dalvorix.Global.utf8));
 	    Module1.StringDtor(&text);
