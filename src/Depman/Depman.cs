@@ -100,7 +100,7 @@ public void Update(int h, Action a, int lazy)
 {
     unsafe {
 	var p = GetPosition(h);
-    Module1.SetLazy((PositionBase*)p, lazy != (int)0 ? true : false);
+    Module1.SetLazy((PositionBase*)p, lazy != 0);
     Module1.PositionSetAction((PositionBase*)p, a, m_deps_enabled); 
     Module1.Invalidate(m_dm, p);
     }
