@@ -2,7 +2,7 @@ using System.Collections;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-internal partial class Module1
+internal partial class Native
 {
     static System.Collections.IDictionary NameEntry(System.Collections.IDictionary index, string name)
     {

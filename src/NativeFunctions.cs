@@ -5,7 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Security;
 
-internal partial class Module1
+internal partial class Native
 {
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]

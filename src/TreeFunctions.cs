@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 
-internal partial class Module1
+internal partial class Native
 {
     static unsafe bool IsNil(int node, int nil)
     {

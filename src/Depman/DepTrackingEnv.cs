@@ -18,7 +18,7 @@ public DepTrackingEnv(Environment e, ActionChain* c)
 
 public IDictionary Lookup(string name)
 {
-    Module1.AddDependency(m_chain, name);
+    Native.AddDependency(m_chain, name);
     return m_base.Lookup(name);
 }
 

@@ -36,21 +36,21 @@ public void RegisterNotify(Notify n)
 public void AddAfter(int h, Action a, int newhandle, int lazy)
 {
     unsafe {
-    Position * p = (Position*)Module1.@new(56);
+    Position * p = (Position*)Native.@new(56);
     Position * pp;
     bool constructed = false;
     try {
 	if(p != null)
-	    pp = Module1.ConstructPosition(p, m_dm, m_notify, newhandle);
+	    pp = Native.ConstructPosition(p, m_dm, m_notify, newhandle);
 	else
 	    pp = null;
 	constructed = true;
     }
     finally {
 	if(!constructed)
-	    Module1.delete(p);
+	    Native.delete(p);
     }
-    Module1.InsertAfter((PositionNode*)pp, m_nodes, (PositionNode*)GetPosition(h));
+    Native.InsertAfter((PositionNode*)pp, m_nodes, (PositionNode*)GetPosition(h));
     SetHandle(pp, newhandle);
     Update(newhandle, a, lazy);
     }
@@ -68,21 +68,21 @@ public void AddBefore(int h, Action a, int newhandle, int lazy)
 {
     unsafe
     {
-    Position* p = (Position*)Module1.@new(56);
+    Position* p = (Position*)Native.@new(56);
     Position * pp;
     bool constructed = false;
     try {
 	if(p != null)
-	    pp = Module1.ConstructPosition(p, m_dm, m_notify, newhandle);
+	    pp = Native.ConstructPosition(p, m_dm, m_notify, newhandle);
 	else
 	    pp = null;
 	constructed = true;
     }
     finally {
 	if(!constructed)
-	    Module1.delete(p);
+	    Native.delete(p);
     }
-    Module1.InsertBefore((PositionNode*)pp, m_nodes, (PositionNode*)GetPosition(h));
+    Native.InsertBefore((PositionNode*)pp, m_nodes, (PositionNode*)GetPosition(h));
     SetHandle(pp, newhandle);
     Update(newhandle, a, lazy);
     }
@@ -100,9 +100,9 @@ public void Update(int h, Action a, int lazy)
 {
     unsafe {
 	var p = GetPosition(h);
-    Module1.SetLazy((PositionBase*)p, lazy != 0);
-    Module1.PositionSetAction((PositionBase*)p, a, m_deps_enabled); 
-    Module1.Invalidate(m_dm, p);
+    Native.SetLazy((PositionBase*)p, lazy != 0);
+    Native.PositionSetAction((PositionBase*)p, a, m_deps_enabled); 
+    Native.Invalidate(m_dm, p);
     }
 }
 
@@ -116,21 +116,21 @@ public IDictionary GetAllValues(int h)
 {
     unsafe {
     var p = GetPosition(h);
-    Module1.Compute(m_dm, p);
-    return Module1.PositionGetValues((PositionBase*)p, true);
+    Native.Compute(m_dm, p);
+    return Native.PositionGetValues((PositionBase*)p, true);
     }
 }
 public IDictionary Ready(int h)
 {
-    unsafe { return Module1.PositionGetCached((PositionBase*)GetPosition(h)); }
+    unsafe { return Native.PositionGetCached((PositionBase*)GetPosition(h)); }
 }
 
 public void ClearChain(int h, int depth)
 {
     unsafe {
 	var p = GetPosition(h);
-    Module1.PositionResetFromDepth((PositionBase*)p, depth);
-    Module1.Invalidate(m_dm, p);
+    Native.PositionResetFromDepth((PositionBase*)p, depth);
+    Native.Invalidate(m_dm, p);
     }
 }
 

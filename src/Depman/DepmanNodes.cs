@@ -10,12 +10,12 @@ public partial class Depman
 public Depman()
 {
     unsafe {
-    m_dm = Module1.DepManagerCtor((DepManager*)Module1.@new(36));
-    m_nodes = (PositionVector*)Module1.@new(12);
+    m_dm = Native.DepManagerCtor((DepManager*)Native.@new(36));
+    m_nodes = (PositionVector*)Native.@new(12);
     *(int*)((nint)m_nodes + 4) = 0;
     *(int*)((nint)m_nodes + 8) = 0;
-    m_node_to_pos = (std.NodeToPositionMap*)Module1.TreeInit(Module1.@new(12));
-    m_pos_to_node = (std.PositionToNodeMap*)Module1.TreeInit(Module1.@new(12));
+    m_node_to_pos = (std.NodeToPositionMap*)Native.TreeInit(Native.@new(12));
+    m_pos_to_node = (std.PositionToNodeMap*)Native.TreeInit(Native.@new(12));
     }
     m_notify = new Notify(notify);
     m_deps_enabled = true;
@@ -25,21 +25,21 @@ unsafe Position * GetPosition(int h)
 {
     std.ea.iterator where;
     std.ea.iterator end;
-    Module1.LowerBound((std.ea*)m_node_to_pos, &where, &h);
-    Module1.End((std.ea*)m_node_to_pos, &end);
-    if(!Module1.IteratorNotEquals(&where, &end) || *(int*)Module1.Deref(&where) != h)
+    Native.LowerBound((std.ea*)m_node_to_pos, &where, &h);
+    Native.End((std.ea*)m_node_to_pos, &end);
+    if(!Native.IteratorNotEquals(&where, &end) || *(int*)Native.Deref(&where) != h)
 	return null;
-    return (Position*)(*(int*)((nint)Module1.Deref(&where) + 4));
+    return (Position*)(*(int*)((nint)Native.Deref(&where) + 4));
 }
 
 unsafe void SetHandle(Position * p, int h)
 {
     std.ea.iterator handleWhere;
     std.dz.iterator positionWhere;
-    Module1.LowerBound((std.ea*)m_node_to_pos, &handleWhere, &h);
-    Module1.InsertNode(m_node_to_pos, *(int*)&handleWhere, h, (int)p);
-    Module1.LowerBound((std.dz*)m_pos_to_node, &positionWhere, &p);
-    Module1.InsertNode(m_pos_to_node, *(int*)&positionWhere, (int)p, h);
+    Native.LowerBound((std.ea*)m_node_to_pos, &handleWhere, &h);
+    Native.InsertNode(m_node_to_pos, *(int*)&handleWhere, h, (int)p);
+    Native.LowerBound((std.dz*)m_pos_to_node, &positionWhere, &p);
+    Native.InsertNode(m_pos_to_node, *(int*)&positionWhere, (int)p, h);
     if(h > m_max_handle)
 	m_max_handle = h;
 }
@@ -48,29 +48,29 @@ public void Remove(int h)
 {
     unsafe {
 	var p = GetPosition(h);
-    Module1.PositionSetAction((PositionBase*)p, null, m_deps_enabled);
-    Module1.Invalidate(m_dm, p);
-    Module1.DepManagerUpdatePosition(m_dm, p);
-    PositionNode * previous = Module1.Previous((PositionNode*)p);
-    PositionNode * next = Module1.Next((PositionNode*)p);
+    Native.PositionSetAction((PositionBase*)p, null, m_deps_enabled);
+    Native.Invalidate(m_dm, p);
+    Native.DepManagerUpdatePosition(m_dm, p);
+    PositionNode * previous = Native.Previous((PositionNode*)p);
+    PositionNode * next = Native.Next((PositionNode*)p);
     *(int*)(previous != null ? (nint)previous + 44 : (nint)m_nodes + 4) = (int)next;
     *(int*)(next != null ? (nint)next + 40 : (nint)m_nodes + 8) = (int)previous;
     std.ea.iterator handleWhere;
     std.dz.iterator positionWhere;
-    Module1.LowerBound((std.ea*)m_node_to_pos, &handleWhere, &h);
-    Module1.EraseNode(m_node_to_pos, *(int*)&handleWhere);
-    Module1.LowerBound((std.dz*)m_pos_to_node, &positionWhere, &p);
-    Module1.EraseNode(m_pos_to_node, *(int*)&positionWhere);
-    Module1.NotifyRootDtor((NotifyRoot*)((nint)p + 8));
-    Module1.EnvironmentRootDtor((EnvironmentRoot*)((nint)p + 24));
-    Module1.delete(p);
+    Native.LowerBound((std.ea*)m_node_to_pos, &handleWhere, &h);
+    Native.EraseNode(m_node_to_pos, *(int*)&handleWhere);
+    Native.LowerBound((std.dz*)m_pos_to_node, &positionWhere, &p);
+    Native.EraseNode(m_pos_to_node, *(int*)&positionWhere);
+    Native.NotifyRootDtor((NotifyRoot*)((nint)p + 8));
+    Native.EnvironmentRootDtor((EnvironmentRoot*)((nint)p + 24));
+    Native.delete(p);
     }
 }
 
 public IDictionary GetValueAt(int h, string name)
 {
     unsafe {
-    var p = Module1.DepManagerResolve(m_dm, GetPosition(h), name, ResolveMode.AT_OR_BEFORE);
+    var p = Native.DepManagerResolve(m_dm, GetPosition(h), name, ResolveMode.AT_OR_BEFORE);
     if(p == null)
 	return null;
     return GetAllValues(*(int*)((nint)p + 16));
@@ -79,14 +79,14 @@ public IDictionary GetValueAt(int h, string name)
 
 public int IsBoundAt(int h, string name)
 {
-    unsafe { return Module1.DepManagerResolve(m_dm, GetPosition(h), name, ResolveMode.AT) != null ? 1 : 0; }
+    unsafe { return Native.DepManagerResolve(m_dm, GetPosition(h), name, ResolveMode.AT) != null ? 1 : 0; }
 }
 
 public ICollection GetHandles()
 {
     ArrayList handles = new ArrayList();
     unsafe {
-    for(PositionNode * n = Module1.First(m_nodes); n != null; n = Module1.Next(n))
+    for(PositionNode * n = Native.First(m_nodes); n != null; n = Native.Next(n))
 	handles.Add(*(int*)((nint)n + 16));
     }
     return handles;
@@ -95,13 +95,13 @@ public ICollection GetHandles()
 public void Unload()
 {
     unsafe {
-    while(Module1.Last(m_nodes) != null)
-	Remove(*(int*)((nint)Module1.Last(m_nodes) + 16));
-    Module1.DepManagerDtor(m_dm);
-    Module1.delete(m_dm);
-    Module1.DeletingDtor(m_node_to_pos, 1u);
-    Module1.DeletingDtor(m_pos_to_node, 1u);
-    Module1.delete(m_nodes);
+    while(Native.Last(m_nodes) != null)
+	Remove(*(int*)((nint)Native.Last(m_nodes) + 16));
+    Native.DepManagerDtor(m_dm);
+    Native.delete(m_dm);
+    Native.DeletingDtor(m_node_to_pos, 1u);
+    Native.DeletingDtor(m_pos_to_node, 1u);
+    Native.delete(m_nodes);
     m_dm = null;
     m_nodes = null;
     m_node_to_pos = null;
@@ -114,12 +114,12 @@ public void DumpNodes(string filename)
     unsafe {
     using(StreamWriter writer = new StreamWriter(filename))
     {
-	for(PositionNode * n = Module1.First(m_nodes); n != null; n = Module1.Next(n))
+	for(PositionNode * n = Native.First(m_nodes); n != null; n = Native.Next(n))
 	{
 	    std.String text;
-	    Module1.PositionDescribe((PositionBase*)n, &text);
-	    writer.WriteLine(*(int*)((nint)n + 16) + new string(Module1.StringCStr(&text), 0, (int)Module1.StringSize(&text), Dalvorix.Global.utf8));
-	    Module1.StringDtor(&text);
+	    Native.PositionDescribe((PositionBase*)n, &text);
+	    writer.WriteLine(*(int*)((nint)n + 16) + new string(Native.StringCStr(&text), 0, (int)Native.StringSize(&text), Dalvorix.Global.utf8));
+	    Native.StringDtor(&text);
 	}
     }
     }

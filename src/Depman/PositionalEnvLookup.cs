@@ -6,11 +6,11 @@ unsafe internal partial class PositionalEnv
 {
     public IDictionary Lookup(string name)
     {
-	Position* p = Module1.DepManagerResolve(m_depman, m_pos, name, ResolveMode.BEFORE);
+	Position* p = Native.DepManagerResolve(m_depman, m_pos, name, ResolveMode.BEFORE);
 	if(p == null)
 	    return null;
-	Module1.Compute(m_depman, p);
-	return Module1.PositionGetValues((PositionBase*)p, true);
+	Native.Compute(m_depman, p);
+	return Native.PositionGetValues((PositionBase*)p, true);
     }
 }
 }
